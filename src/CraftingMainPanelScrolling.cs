@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// Start and Update are empty, so this component does nothing.
+/// </summary>
+public class CraftingMainPanelScrolling : MonoBehaviour
+{
+	
+	void Start ()
+	{
+		
+		
+		
+	}
+	
+	void Update ()
+	{
+		
+		
+		
+	}
+	
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; it adds no behaviour of its own.
+/// </summary>
+public class EquipItemCell : MonoBehaviour {
+
+}

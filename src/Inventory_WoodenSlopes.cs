@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Slopes costing 15 wood logs for 32 experience. Wooden stairs share this icon, cost and
+/// description.
+/// </summary>
+public class Inventory_WoodenSlopes : Inventory_Item {
+
+		public Inventory_WoodenSlopes ()
+		{
+			ItemID = 35;
+			ItemName = "Wooden slopes";
+			PluralName = "Wooden slopes";
+			ItemDescription = "Used for upper level builing.";
+			ItemMainUsageButton = string.Empty;
+			ItemTexture = (Texture2D)Resources.Load ("Images/Deployables/Building/buildingSlopes", typeof(Texture2D));	
+			ItemIsStackable = true;					
+			ItemAmount = 1;
+			ExperienceGainAmount = 32;
+			ItemConsumable = true;
+			ItemDegradable = false;
+			ItemMaxHealth = 0;
+			CurrentHealth = 0;
+			ItemWearable = false;
+			ItemWornOn = string.Empty;
+			InventoryItemTypeObject = InventoryItemType.Deployable;
+			// Crafting
+			ItemCraftable = true;
+			CraftingTabType = "Building";
+			Inventory_WoodLogs neededWood = new Inventory_WoodLogs ();
+			neededWood.ItemAmount = 15;
+			ItemsNeededToCraft.Add (neededWood);
+			fireTime = .5f;
+
+		}
+}
