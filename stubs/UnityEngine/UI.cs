@@ -1,0 +1,83 @@
+// Stand-in for UnityEngine.UI, UnityEngine.EventSystems and UnityEngine.SceneManagement: the uGUI
+// components the game reads and writes (text, input field, image, button), drawing nothing.
+using System;
+using System.Linq;
+
+namespace UnityEngine.EventSystems
+{
+    public abstract class AbstractEventData { }
+    public class BaseEventData : AbstractEventData { }
+    public interface IEventSystemHandler { }
+    public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
+    public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
+    public class UIBehaviour : MonoBehaviour { }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.EventSystems;
+
+    public abstract class Graphic : UIBehaviour { public virtual Color color { get; set; } = Color.white; }
+    public abstract class MaskableGraphic : Graphic { }
+    public class Text : MaskableGraphic
+    {
+        public virtual string text { get; set; } = "";
+        public int fontSize { get; set; } = 14;
+    }
+    public class Image : MaskableGraphic
+    {
+        public Sprite sprite { get; set; }
+        public Sprite overrideSprite { get; set; }
+        public float fillAmount { get; set; } = 1;
+    }
+    public class RawImage : MaskableGraphic { public Texture texture { get; set; } }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable { get; set; } = true;
+        /// <summary>Gives this object the focus: its select handlers run, the focused one's deselect handlers run.</summary>
+        public void Select()
+        {
+            if (focused == this) return;
+            var old = focused;
+            focused = this;
+            if (old != null) foreach (var h in old.GetComponents<IDeselectHandler>()) h.OnDeselect(new BaseEventData());
+            foreach (var h in GetComponents<ISelectHandler>()) h.OnSelect(new BaseEventData());
+        }
+        internal static Selectable focused;
+    }
+
+    /// <summary>A button's persistent click listener, as the scene serializes it: a target object and a method name.</summary>
+    public class Button : Selectable
+    {
+        public GameObject onClickTarget;
+        public string onClickMethod;
+        public void Press()
+        {
+            if (!interactable || !isActiveAndEnabled) return;
+            if (onClickTarget != null && !string.IsNullOrEmpty(onClickMethod)) onClickTarget.SendMessage(onClickMethod, SendMessageOptions.DontRequireReceiver);
+        }
+    }
+
+    public class InputField : Selectable
+    {
+        string value = "";
+        public Text textComponent;
+        public int characterLimit;
+        public string text
+        {
+            get { return value; }
+            set { this.value = value ?? ""; if (textComponent != null) textComponent.text = this.value; }
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public struct Scene { public string name { get { return Application.loadedLevelName; } } public int buildIndex { get { return Application.loadedLevel; } } }
+    public static class SceneManager
+    {
+        public static Scene GetActiveScene() { return new Scene(); }
+        public static void LoadScene(string name) { Application.LoadLevel(name); }
+    }
+}
