@@ -1,0 +1,56 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class WindowsTests
+{
+    static int OpenUpdatesPanels()
+    {
+        return EngineLoop.AllObjects(true).Count(g => g.GetComponent<UpdatesPanel>() != null);
+    }
+
+    [Fact]
+    public void ATapOpensTheUpdatesWindowAndItsCloseButtonGoesBack()
+    {
+        var game = TestGame.Start();
+        var manager = GameObject.Find("_Manager").GetComponent<MainMenuManager>();
+        game.Do("tap UpdatesButton");
+        Assert.Equal("Updates", manager.WindowString);
+        Assert.True(manager.anyWindowOpen);
+        Assert.Equal(1, OpenUpdatesPanels());
+
+        game.Do("tap CloseUpdatesButton");
+        game.Do("wait 1");
+        Assert.Equal("", manager.WindowString);
+        Assert.False(manager.anyWindowOpen);
+        Assert.Equal(0, OpenUpdatesPanels());
+    }
+
+    [Fact]
+    public void BackClosesTheTopLayerAndAKeptSlotKeepsItsWindow()
+    {
+        TestGame.Start();
+        var manager = GameObject.Find("_Manager").GetComponent<MainMenuManager>();
+        manager.ToggleWindowPanel("", "Updates", "", "");
+        var right = EngineLoop.AllObjects(true).Single(g => g.GetComponent<UpdatesPanel>() != null);
+        manager.ToggleWindowPanel("Updates", "Updates", "", "");
+        manager.ToggleWindowPanel(manager.LeftPanelString, manager.RightPanelString, manager.WindowString, "Updates");
+        EngineLoop.Frame();
+        Assert.Equal(3, OpenUpdatesPanels());
+
+        // Setting the state under the overlap directly, as a decline button does, leaves no way
+        // back into the overlap.
+        manager.ToggleWindowPanel("Updates", "Updates", "", "");
+        manager.ToggleWindowPanel("", "", "Back", "");
+        EngineLoop.Run(1);
+        Assert.Equal(new[] { "", "Updates", "", "" }, new[] { manager.LeftPanelString, manager.RightPanelString, manager.WindowString, manager.OverlapWindowString });
+        Assert.True(right != null && right.activeInHierarchy);
+        Assert.Equal(1, OpenUpdatesPanels());
+
+        manager.ToggleWindowPanel("", "", "Back", "");
+        manager.ToggleWindowPanel("", "", "Back", "");
+        EngineLoop.Run(1);
+        Assert.False(manager.anyWindowOpen);
+        Assert.Equal(0, OpenUpdatesPanels());
+    }
+}
