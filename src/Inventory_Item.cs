@@ -10,7 +10,7 @@ public class Inventory_Item {
     /// Enum fields not set otherwise take the first member, so reordering these enums changes
     /// defaults such as Melee for range type and Male for clothing type.
     /// </summary>
-    public enum InventoryItemType { None, Gun, ConsumableFood, ConsumableDrink, Tool, Deployable, Smeltable,Bow,Clothing, FirstAid, Painkillers }
+    public enum InventoryItemType { None, Gun, ConsumableFood, ConsumableDrink, Tool, Deployable, Smeltable,Bow,Clothing, FirstAid, Painkillers, Empty }
     public enum InventoryItemGunType { None, Rifle, Pistol,Uzi,AKG,UMP,M169A,HeavyGlock,MTARZ,HeavySniper }
     public enum InventoryRangeType { Melee, Range }
     public enum InventoryClothingType { Male,Female}

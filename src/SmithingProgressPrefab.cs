@@ -74,7 +74,7 @@ public class SmithingProgressPrefab : MonoBehaviour {
 		
 		if(InventoryItemFunctions.CheckIfInventoryItemCanBeAddedToPlayerInventory(currentSmithingItem))
 		{
-			Inventory_Item addItem = InventoryItemFunctions.AddItemToInventory(currentSmithingItem, true);
+			System.Collections.Generic.List<Inventory_Item> addItem = InventoryItemFunctions.AddItemToInventory(currentSmithingItem, true);
 			if(addItem != null)
 			{
 				// Forging state is cleared only after the item was added, so a failed add keeps

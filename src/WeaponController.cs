@@ -660,7 +660,7 @@ public class WeaponController : MonoBehaviour {
 
 	void CheckRaycastCollisionAction() { //Collide with object with an item
         
-        if(InventoryItemFunctions.GetSelectedConstantInventoryItem().InventoryItemRangeType == Inventory_Item.InventoryItemRange.Near)
+        if(InventoryItemFunctions.GetSelectedConstantInventoryItem().InventoryItemRangeType == Inventory_Item.InventoryRangeType.Melee)
         { //This is a bug fix so a rifle item doesn't attempt to collide with other objects, far range items will collide regardless
             bool hitCollider = false;
 
