@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySampleAssets.Characters.ThirdPerson;
 
 public class ControlPanelActionButton : MonoBehaviour 
 {

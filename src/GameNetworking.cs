@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySampleAssets.Characters.ThirdPerson;
 using UnityEngine.UI;
 using ExitGames.Client.Photon;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySampleAssets.Characters.ThirdPerson;
 using System;
 using System.Collections;
 using System.Collections.Generic;
