@@ -225,6 +225,7 @@ namespace UnityEngine
             Application.loadedLevel = -1;
             Application.loadedLevelName = "";
             RenderSettings.Reset();
+            PhotonNetwork.Reset();
         }
 
         /// <summary>Builds a scene now (the host's first scene): roots from the builder, then Awake/OnEnable and OnLevelWasLoaded.</summary>
