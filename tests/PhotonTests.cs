@@ -1,0 +1,41 @@
+using UnityEngine;
+using Xunit;
+
+public class PhotonTests
+{
+    [Fact]
+    public void OfflinePhotonLeavesTheGameInAnOfflineRoomWhosePlayerIsMaster()
+    {
+        TestGame.Start();
+        new GameObject("Offline").AddComponent<OfflinePhoton>();
+        Assert.True(PhotonNetwork.offlineMode);
+        Assert.True(PhotonNetwork.connected);
+        Assert.NotNull(PhotonNetwork.room);
+        Assert.Equal(new[] { PhotonNetwork.player }, PhotonNetwork.playerList);
+        Assert.True(PhotonNetwork.isMasterClient);
+    }
+
+    [Fact]
+    public void LeavingTheLobbyWhileConnectedDisconnectsAndStaysForTheDisconnect()
+    {
+        var game = TestGame.Start();
+        PhotonNetwork.ConnectUsingSettings("2.2");
+        PhotonNetwork.CreateRoom("room");
+        Application.LoadLevel("LOBBY");
+        game.Do("wait 0.1");
+        game.Do("tap LeaveLobbyButton");
+        Assert.False(PhotonNetwork.connected);
+        Assert.Null(PhotonNetwork.room);
+        Assert.Equal("LOBBY", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void LeavingTheLobbyWhenNotConnectedLoadsTheTitle()
+    {
+        var game = TestGame.Start();
+        Application.LoadLevel("LOBBY");
+        game.Do("wait 0.1");
+        game.Do("tap LeaveLobbyButton");
+        Assert.Equal("Titlescreen", Application.loadedLevelName);
+    }
+}
