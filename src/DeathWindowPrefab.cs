@@ -104,7 +104,7 @@ public class DeathWindowPrefab : MonoBehaviour {
 		if(Time.time > timeToShowAd && timeToShowAd != 0f){
 			timeToShowAd = 0f;
 			
-			PlayerPrefs.SetInt("PlayUnityAd",1);
+			PlayerPrefs.SetInt("ShowUnityAd",1);
 			
 			GameObject.Find("ADS").GetComponent<RewardAds>().ShowAd();		
 		}

@@ -19,7 +19,7 @@ public class PlayerCombat : Photon.MonoBehaviour
 
         if (isLocal)
         {
-            PlayerFunctions.AddPlayerHealth(_dmg, dmgBy);
+            PlayerFunctions.AddPlayerHealth(-_dmg, dmgBy);
             WeaponController.instance.bloodFadeOverlay.GetHit();
         }
     }

@@ -16,7 +16,7 @@ public class ToggleGenderButton : MonoBehaviour
 		
 		// An unset preference comes back empty, and ShowGender treats any value but "male" as
 		// female.
-		currentGender = PlayerPrefs.GetString("CurrentGender");
+		currentGender = PlayerPrefs.GetString("CurrentGameGender");
 		ShowGender(currentGender);
 		
 	}
@@ -69,14 +69,14 @@ public class ToggleGenderButton : MonoBehaviour
 			GenderImage.GetComponent<GUITexture>().texture = MaleImageTexture;
 			FemaleObject.SetActive(false);
 			MaleObject.SetActive(true);
-			PlayerPrefs.SetString("CurrentGender", "male");
+			PlayerPrefs.SetString("CurrentGameGender", "male");
 			
 		}else{
 			
 			GenderImage.GetComponent<GUITexture>().texture = FemaleImageTexture;
 			MaleObject.SetActive(false);
 			FemaleObject.SetActive(true);
-			PlayerPrefs.SetString("CurrentGender", "female");
+			PlayerPrefs.SetString("CurrentGameGender", "female");
 			
 		}
 		

@@ -1,0 +1,4 @@
+// Imported by CraftingMainPanelPrefab and CraftingItemDetailsPrefab; nothing in it is used.
+namespace ThriveXData
+{
+}
