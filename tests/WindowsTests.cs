@@ -53,4 +53,16 @@ public class WindowsTests
         Assert.False(manager.anyWindowOpen);
         Assert.Equal(0, OpenUpdatesPanels());
     }
+
+    [Fact]
+    public void AStatusBarWarningShowsItsTextThenFadesAway()
+    {
+        var game = TestGame.Start();
+        UIFunctions.DoStatusBarWarning("Saved.");
+        Assert.Contains("StatusBarTextLine: Saved.", game.Do("look"));
+        game.Do("wait 4");
+        Assert.Contains("Saved.", game.Do("look"));
+        game.Do("wait 2");
+        Assert.DoesNotContain("Saved.", game.Do("look"));
+    }
 }
