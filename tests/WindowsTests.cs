@@ -65,4 +65,16 @@ public class WindowsTests
         game.Do("wait 2");
         Assert.DoesNotContain("Saved.", game.Do("look"));
     }
+
+    [Fact]
+    public void SinglePlayerFromTheTitleReachesTheWorldOfflineWithTheHud()
+    {
+        var game = TestGame.Start();
+        game.Do("tap StartGame");
+        Assert.Contains("Scene: WORLD_MP", game.Log);
+        Assert.False(GameObject.Find("MEMORY").GetComponent<MultiplayerMemory>().PlayingOnline);
+        Assert.Equal("PlayerMale", GameObject.FindWithTag("Player").name);
+        Assert.NotNull(GameObject.Find("ConstantInventory"));
+        Assert.NotNull(GameObject.Find("ChatPanel"));
+    }
 }
