@@ -38,4 +38,14 @@ public class PhotonTests
         game.Do("tap LeaveLobbyButton");
         Assert.Equal("Titlescreen", Application.loadedLevelName);
     }
+
+    [Fact]
+    public void TheTitlesAppSettingsDisconnectsAConnectedClient()
+    {
+        var game = TestGame.Start();
+        PhotonNetwork.ConnectUsingSettings("2.2");
+        Application.LoadLevel("Titlescreen");
+        game.Do("wait 0.1");
+        Assert.False(PhotonNetwork.connected);
+    }
 }
