@@ -3,20 +3,10 @@ using Xunit;
 
 public class AdsTests
 {
-    // Titlescreen instantiates the ADS view as AdsObject and names it ADS.
-    static GameObject Ads()
-    {
-        var ads = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/ADS"), Vector3.zero, Quaternion.identity);
-        ads.transform.name = "ADS";
-        EngineLoop.Frame();
-        return ads;
-    }
-
     [Fact]
     public void TheLobbyGetsABannerThatTheWorldDrops()
     {
         var game = TestGame.Start();
-        Ads();
         Application.LoadLevel("LOBBY");
         EngineLoop.Frame();
         Assert.Contains(game.Log, l => l.StartsWith("Banner ad shown at Bottom"));
@@ -29,7 +19,7 @@ public class AdsTests
     public void AnInterstitialIsLoadedThenShownOnceUnlessAdsWereRemoved()
     {
         var game = TestGame.Start();
-        var ad = Ads().GetComponent<FullscreenAd>();
+        var ad = GameObject.Find("ADS").GetComponent<FullscreenAd>();
         ad.RequestShowInterstitial();
         ad.ShowAd();
         ad.ShowAd();
