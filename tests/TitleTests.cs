@@ -1,0 +1,163 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class TitleTests
+{
+    [Fact]
+    public void ASwitchedGenderAndShirtAreSavedAndWornOnTheNextStart()
+    {
+        var game = TestGame.Start();
+        game.Do("tap GenderButton");
+        game.Do("tap ClothesIcon");
+        Assert.Null(GameObject.Find("GenderButton"));
+        game.Do("tap ShirtRight");
+        game.Do("tap SaveButton");
+        Assert.Equal("female", PlayerPrefs.GetString("CurrentGameGender"));
+        Assert.Equal("0,1,0", PlayerPrefs.GetString("FemaleOutfit"));
+        Assert.NotNull(GameObject.Find("GenderButton"));
+        Assert.Null(GameObject.Find("Customizer"));
+
+        GameHost.Boot(PlayerPrefs.FilePath);
+        Assert.Null(GameObject.Find("Male"));
+        Assert.NotNull(GameObject.Find("FemaleShirt"));
+        Assert.Null(GameObject.Find("FemaleArms"));
+    }
+
+    [Fact]
+    public void APieceIsBoughtWithEnoughCoinsAndRefusedWithout()
+    {
+        var game = TestGame.Start();
+        game.Do("tap WatchAdButton");
+        game.Do("tap ClothesIcon");
+        game.Do("tap ShirtRight");
+        game.Do("tap ShirtRight");
+        Assert.Contains("BuyShirtText: 100", game.Do("look"));
+        game.Do("tap BuyShirtHolder");
+        Assert.Equal(0, PlayerPrefs.GetInt("GameCoins"));
+        Assert.Contains("Coins: 0", game.Do("look"));
+        Assert.Equal(1, PlayerPrefs.GetInt("MaleCamoShirt_Owned"));
+        Assert.Null(GameObject.Find("BuyShirtHolder"));
+
+        game.Do("tap MaskRight");
+        game.Do("tap BuyMaskHolder");
+        Assert.Contains("StatusBarTextLine: Not enough coins for this item.", game.Do("look"));
+        Assert.Equal(0, PlayerPrefs.GetInt("MaleGasMask_Owned"));
+        // The locked mask is only previewed: saving keeps the bought shirt and no mask.
+        game.Do("tap SaveButton");
+        Assert.Equal("0,2,0", PlayerPrefs.GetString("MaleOutfit"));
+        Assert.Null(GameObject.Find("MaleGasMask"));
+    }
+
+    [Fact]
+    public void TheShopTogglesToDonationsAndBack()
+    {
+        var game = TestGame.Start();
+        game.Do("tap BuyButton");
+        Assert.Contains("ToggleText: Donate.", game.Do("look"));
+        Assert.Null(GameObject.Find("Donate3"));
+        game.Do("tap DonateToggle");
+        Assert.Contains("ToggleText: Buy coins.", game.Do("look"));
+        Assert.NotNull(GameObject.Find("Donate3"));
+        Assert.Null(GameObject.Find("CoinsTab"));
+        game.Do("tap DonateToggle");
+        Assert.Contains("ToggleText: Donate.", game.Do("look"));
+        Assert.NotNull(GameObject.Find("CoinsTab"));
+        Assert.Null(GameObject.Find("Donate3"));
+    }
+
+    [Fact]
+    public void APlaysPanelYesOpensTheShopAndGoes()
+    {
+        var game = TestGame.Start();
+        UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/PlaysPanel"));
+        game.Do("tap yes");
+        Assert.Equal("Shop", GameObject.Find("_Manager").GetComponent<MainMenuManager>().WindowString);
+        Assert.Null(GameObject.FindWithTag("PlaysPanel"));
+    }
+
+    [Fact]
+    public void RatingFromTheContactPanelOpensTheStoreAndAsksNoMore()
+    {
+        var game = TestGame.Start();
+        game.Do("tap ContactButton");
+        Assert.Contains("Label: Rate!", game.Do("look"));
+        Assert.Contains("Opened URL: market://details?id=com.examplestudio.ThriveXSurvival", game.Do("tap Button_Rate"));
+        Assert.Equal(1, PlayerPrefs.GetInt("NeverRateAgain"));
+        Assert.Contains("Opened URL: mailto:contact@mail.example?subject=Ingame%20Contact&body=", game.Do("tap Button_Email"));
+    }
+
+    /// <summary>A time server on this machine whose every answer is dated at the given time.</summary>
+    static TcpListener TimeServer(DateTime date)
+    {
+        var server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        Task.Run(() =>
+        {
+            var answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nDate: " + date.ToString("r") + "\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+            try
+            {
+                while (true)
+                    using (var client = server.AcceptTcpClient())
+                    {
+                        client.GetStream().Read(new byte[4096], 0, 4096);
+                        client.GetStream().Write(answer, 0, answer.Length);
+                    }
+            }
+            catch (Exception) { }
+        });
+        Environment.SetEnvironmentVariable(TimeOnlineFunctions.TimeServerSetting, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/");
+        return server;
+    }
+
+    static string Redeem(GameHost game, string code)
+    {
+        game.Do("tap RedeemButton");
+        game.Do("type CodeField " + code);
+        game.Do("tap RedeemKeyButton");
+        string shown = GameObject.Find("FinishMessage").GetComponent<GUIText>().text;
+        game.Do("tap CloseRedeem");
+        return shown;
+    }
+
+    [Fact]
+    public void AKeyIsRefusedWithoutTheTimeAndAfterItsExpiry()
+    {
+        var game = TestGame.Start();
+        Environment.SetEnvironmentVariable(TimeOnlineFunctions.TimeServerSetting, null);
+        Assert.Equal("Failed.  No internet access.", Redeem(game, "alpha1"));
+        var server = TimeServer(DateTime.UtcNow);
+        try
+        {
+            Assert.Equal("Failed.  Expired key.", Redeem(game, "alpha1"));
+            Assert.Equal(0, PlayerPrefs.GetInt("UnlimitedPlayTime"));
+            server.Stop();
+            server = TimeServer(new DateTime(2017, 9, 1, 0, 0, 0, DateTimeKind.Utc));
+            Assert.Equal("Failed.  Invalid key.", Redeem(game, "alpha2"));
+            Assert.Equal("Success.  Free unlimited plays until 29th Septemember!", Redeem(game, "youtube3481"));
+            Assert.Equal(1506660790, PlayerPrefs.GetInt("UnlimitedPlayTime"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable(TimeOnlineFunctions.TimeServerSetting, null);
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void ExitFromTheTitleAsksFirstAndNoCloses()
+    {
+        var game = TestGame.Start();
+        game.Do("tap ExitButton");
+        string shown = game.Do("look");
+        Assert.Contains("MainText: Exit Game", shown);
+        Assert.Contains("Text: Are you sure you would like to exit the game?", shown);
+        game.Do("tap OverlapDeclineButton");
+        Assert.False(GameObject.Find("_Manager").GetComponent<MainMenuManager>().anyWindowOpen);
+        Assert.Null(GameObject.Find("OverlapConfirmButton"));
+    }
+}
