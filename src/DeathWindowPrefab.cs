@@ -33,6 +33,7 @@ public class DeathWindowPrefab : MonoBehaviour {
 		
 
 		
+		GameObject.Find("PositionKilledText").GetComponent<GUIText>().text = "You was killed by " + PlayerPrefs.GetString("KilledByName");
 		if(GameObject.Find("MEMORY") != null){
 			//Online
 			if(GameObject.Find("MEMORY").GetComponent<MultiplayerMemory>().PlayingOnline == true){
@@ -79,7 +80,6 @@ public class DeathWindowPrefab : MonoBehaviour {
 					setPropFalse.Add("IsAlive", false);
 					player.SetCustomProperties(setPropFalse);
 					
-					GameObject.Find("PositionKilledText").GetComponent<GUIText>().text = "You was killed by " + PlayerPrefs.GetString("KilledByName");
 					GameObject.Find("KilledPlayersText").GetComponent<GUIText>().text = "You killed " + playerKills.ToString() + " players, dealing " + damageDealt.ToString() + " damage.";
 					GameObject.Find("SurvivedTimeText").GetComponent<GUIText>().text = "You survived " + TimeFunctions.GetMinsAndSecsFromSecs(Int)  + ".";
 					GameObject.Find("KilledByText").GetComponent<GUIText>().text = string.Empty;
