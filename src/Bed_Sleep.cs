@@ -22,8 +22,8 @@ public class Bed_Sleep : MonoBehaviour {
     void ActivateObject () {
         if(isBusy)
             return;
-        isBusy = true;
         if((skyDome.Cycle.Hour>MinTimeToSleep || (skyDome.Cycle.Hour>0.0f && skyDome.Cycle.Hour<MaxTimeToSleep))){
+            isBusy = true;
             ChatFunctions.AddChatMessage("game","You fall asleep...");
             SleepTexture = SleepScreen.GetComponent<GUITexture>();
             SleepTexture.enabled = true;
