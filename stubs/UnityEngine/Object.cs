@@ -97,6 +97,9 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
+            // Unity's serializer gives a behaviour's public Gradient fields an instance (white to white).
+            foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
+                if (f.FieldType == typeof(Gradient) && f.GetValue(c) == null) f.SetValue(c, new Gradient());
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
                     if (need != null && GetComponent(need) == null && !need.IsAbstract) AddComponent(need);
