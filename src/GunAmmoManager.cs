@@ -10,17 +10,20 @@ public class GunAmmoManager : MonoBehaviour
     List<Inventory_Item> guns = new List<Inventory_Item>();
 
     /// <summary>
-    /// A newly taken gun comes with its own clip and replaces any kept under its name.
+    /// A gun already kept under its name, such as one put in a container and taken back, keeps
+    /// its clip and scope.
     /// </summary>
     public void AddNewGun(Inventory_Item _gun)
     {
-        RemoveGun(_gun.ItemName);
-        guns.Add(_gun);
+        if (FindKeptGun(_gun.ItemName) == null)
+        {
+            guns.Add(_gun);
+        }
     }
 
     public void RemoveGun(string _name)
     {
-        guns.RemoveAll(g => g.ItemName == _name);
+        guns.Remove(FindKeptGun(_name));
     }
 
     /// <summary>
@@ -29,6 +32,17 @@ public class GunAmmoManager : MonoBehaviour
     /// </summary>
     public Inventory_Item FindGun(string _name)
     {
+        Inventory_Item gun = FindKeptGun(_name);
+        if (gun == null)
+        {
+            gun = InventoryItemList.getItemClass(_name);
+            guns.Add(gun);
+        }
+        return gun;
+    }
+
+    Inventory_Item FindKeptGun(string _name)
+    {
         foreach (Inventory_Item g in guns)
         {
             if (g.ItemName == _name)
@@ -36,10 +50,7 @@ public class GunAmmoManager : MonoBehaviour
                 return g;
             }
         }
-
-        Inventory_Item gun = InventoryItemList.getItemClass(_name);
-        guns.Add(gun);
-        return gun;
+        return null;
     }
 
     public int GetCurrentAmmo(string _name)
