@@ -37,6 +37,8 @@ public class DeployableSaveManager : MonoBehaviour {
 			// The prefab path is built as "Prefabs/Deployed/Deployed_" plus the saved name, so
 			// that prefab must exist under Resources.
 			GameObject obj = (GameObject) Instantiate(Resources.Load("Prefabs/Deployed/Deployed_"+names[i], typeof(GameObject)),positions[i],rotations[i]);
+			obj.name += "_"+i;
+			obj.GetComponent<PhotonView>().instantiationData = new object[]{depladParams[i]};
 			DeployedGameObjects.Add(obj);
 		}
 	}

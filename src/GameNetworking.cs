@@ -113,6 +113,7 @@ public class GameNetworking : MonoBehaviour {
 
             GameObject myPlayer = PhotonNetwork.Instantiate("Multiplayer/Characters/" + spawnCharacterType.name, spawnPosVector, Quaternion.identity, 0);
             myPlayer.tag = "Player";
+            myPlayer.name = "Player" + myPlayer.GetComponent<PhotonView>().viewID;
             myPlayer.GetComponent<Rigidbody>().useGravity = true;
             myPlayer.AddComponent<ThirdPersonCharacter>();
 

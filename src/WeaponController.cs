@@ -1027,7 +1027,7 @@ public class WeaponController : MonoBehaviour {
         }
 
 
-        pv.RPC("a", p, hitDmg);
+        pv.RPC("DoNetworkDamage", p, hitDmg);
     }
 
 	void DamageAnimal(Collider hitCollider, int hitDmg, bool isHeadShot = false, bool wasShot = false) {
