@@ -141,6 +141,15 @@ public static class PhotonNetwork
         return instance;
     }
 
+    // A scene object: the room owns it and the master client controls it, so it stays when its creator leaves.
+    public static GameObject InstantiateSceneObject(string prefabName, Vector3 position, Quaternion rotation, byte group, object[] data)
+    {
+        if (!isMasterClient) { Debug.LogWarning("PhotonNetwork: only the master client instantiates scene objects."); return null; }
+        GameObject instance = Instantiate(prefabName, position, rotation, group, data);
+        if (instance != null) foreach (PhotonView view in instance.GetComponentsInChildren<PhotonView>()) view.owner = null;
+        return instance;
+    }
+
     public static void Destroy(GameObject targetGo)
     {
         Object.Destroy(targetGo);

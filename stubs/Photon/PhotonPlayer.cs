@@ -8,6 +8,7 @@ public class PhotonPlayer
     public string name { get { return NickName; } set { NickName = value; } }
     public Hashtable CustomProperties { get; private set; }
     public Hashtable customProperties { get { return CustomProperties; } }
+    public bool isLocal { get { return this == PhotonNetwork.player; } }
 
     internal PhotonPlayer(int id, string nickName)
     {
