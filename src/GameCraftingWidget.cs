@@ -109,13 +109,14 @@ public class GameCraftingWidget : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unlike the panel's version, this adds ItemAmount as stored without applying AmountCrafted,
-	/// and it re-reads the item from memory on every call.
+	/// Re-reads the item from memory on every call.
 	/// </summary>
 	public void TakeCraftedItemsToInventory () {
 		// Get item
 		Inventory_Item currentCraftingItem = InventoryItemFunctions.ParseInventoryItemsFromString(ClientMemory.GetString("CurrentCraftingItem"))[0];
 		if (InventoryItemFunctions.CheckIfInventoryItemCanBeAddedToPlayerInventory(currentCraftingItem)) {
+			// Take into account craft multiplier, as the panel's take does
+			currentCraftingItem.ItemAmount = (currentCraftingItem.AmountCrafted * currentCraftingItem.ItemAmount);
 			if (InventoryItemFunctions.AddItemToInventory(currentCraftingItem, true) != null) {
 				// Reset memory
 				ClientMemory.Set("CurrentCraftingItem", string.Empty);
