@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnitySampleAssets.Characters.ThirdPerson;
 
 /// <summary>
 /// Opens and closes every window. Each slot holds the name of the prefab in Prefabs/UI that it
@@ -66,6 +67,11 @@ public class MainMenuManager : MonoBehaviour {
 		OverlapWindowString = next[3];
 		anyWindowOpen = LeftPanelString != "" || RightPanelString != "" || WindowString != "" || OverlapWindowString != "";
 
+		// The player stands still while a window is open.
+		if (GameObject.FindWithTag("Player") != null && GameObject.FindWithTag("Player").GetComponent<ThirdPersonUserControl>() != null)
+		{
+			GameObject.FindWithTag("Player").GetComponent<ThirdPersonUserControl>().IsAnyWindowOpen = anyWindowOpen;
+		}
 	}
 
 	private void ClosePanel(GameObject panel)

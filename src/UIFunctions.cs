@@ -49,6 +49,56 @@ public class UIFunctions : MonoBehaviour
         UpdateBar("EnemyStatUI", Mathf.RoundToInt(Mathf.Clamp01((float)_currHealth / _maxHealth) * 100f));
     }
 
+    /// <summary>
+    /// Without an item an interactive object is selected, so its interact and take buttons show
+    /// instead of the held item's action. A gun also shows reload and aim.
+    /// </summary>
+    public static void DoActionButtonDisplay(Inventory_Item _item)
+    {
+        bool isGun = _item != null && _item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Gun;
+        ShowButton("ActionButtonImage_Use", _item != null, _item == null ? string.Empty : _item.ItemMainUsageButton);
+        ShowButton("ActionButtonImage_Interact", _item == null, Languages.instance.Translate("Interact"));
+        ShowButton("SecondaryActionButtonImage_Interact", _item == null, Languages.instance.Translate("Take"));
+        ShowButton("ReloadButtonImage", isGun, Languages.instance.Translate("Reload"));
+        ShowButton("AimActionButtonImage", isGun, Languages.instance.Translate("Aim"));
+    }
+
+    /// <summary>
+    /// The held gun's clip and the bullets left to reload it with; blank for anything else.
+    /// </summary>
+    public static void DoAmmoInfoText()
+    {
+        GameObject ammoText = GameObject.Find("AmmoInfoText");
+        if (ammoText == null)
+        {
+            return;
+        }
+        Inventory_Item item = InventoryItemFunctions.GetSelectedConstantInventoryItem();
+        string text = string.Empty;
+        if (item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Gun)
+        {
+            Inventory_Item bullets = InventoryItemFunctions.CheckForFirstItemByItemAmmoType(Inventory_Item.InventoryAmmoType.Bullet);
+            int clip = GameObject.Find("_Controllers").GetComponent<GunAmmoManager>().GetCurrentAmmo(item.ItemName);
+            text = clip + " / " + (bullets.ItemName == "empty" ? 0 : bullets.ItemAmount);
+        }
+        ammoText.GetComponent<GUIText>().text = text;
+    }
+
+    public static void DoClothingWearButton()
+    {
+        Inventory_Item item = InventoryItemFunctions.GetSelectedConstantInventoryItem();
+        ShowButton("ClothesWearButton", item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Clothing, Languages.instance.Translate("Wear"));
+    }
+
+    private static void ShowButton(string _name, bool _isVisible, string _text)
+    {
+        GameObject button = GameObject.Find(_name);
+        if (button != null)
+        {
+            button.GetComponent<GameScreenButtonDisplay>().DoButtonDisplay(_isVisible, _text);
+        }
+    }
+
     private static void UpdateBar(string _barName, int _value)
     {
         GameObject bar = GameObject.Find(_barName);
