@@ -29,7 +29,7 @@ public class Water_Collect : MonoBehaviour {
 		// A full wooden bucket is replaced with another full one, the same as an empty one.
 		if (item.ItemName == "Wooden bucket" || item.ItemName == "Wooden bucket of water")
 			itemObj = new Inventory_WoodenBucketWater();
-		else if (item.ItemName == "Empty waterskin")
+		else if (item.ItemName == "Empty waterskin" || item.ItemName == "Waterskin")
 			itemObj = new Inventory_Waterskin();
 		
 		if (enoughSpace)
