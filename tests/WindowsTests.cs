@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnitySampleAssets.Characters.ThirdPerson;
 using Xunit;
 
 public class WindowsTests
@@ -76,5 +77,51 @@ public class WindowsTests
         Assert.Equal("PlayerMale", GameObject.FindWithTag("Player").name);
         Assert.NotNull(GameObject.Find("ConstantInventory"));
         Assert.NotNull(GameObject.Find("ChatPanel"));
+        Assert.Contains("HealthText: 100%", game.Do("look"));
+
+        GameObject.Find("_Manager").GetComponent<MainMenuManager>().ToggleWindowPanel("", "", "Updates", "");
+        Assert.True(GameObject.FindWithTag("Player").GetComponent<ThirdPersonUserControl>().IsAnyWindowOpen);
+    }
+
+    [Fact]
+    public void PlayerTicksLowerHungerAndThirstAndStarvationCostsHealth()
+    {
+        var game = TestGame.Start();
+        game.Do("tap StartGame");
+        game.Do("wait 12");
+        var bars = game.Do("look");
+        Assert.Contains("HealthText: 100%", bars);
+        Assert.Contains("HungerText: 98%", bars);
+        Assert.Contains("ThirstText: 96%", bars);
+
+        PlayerFunctions.SetPlayerHunger(0);
+        game.Do("wait 12");
+        Assert.Contains("HealthText: 90%", game.Do("look"));
+    }
+
+    [Fact]
+    public void AHeldGunShowsReloadAimAndItsAmmoAndAnInteractiveObjectItsOwnButtons()
+    {
+        var game = TestGame.Start();
+        game.Do("tap StartGame");
+        InventoryItemFunctions.AddItemToInventory(InventoryItemList.getItemClass("Pistol"), false);
+        var ammo = InventoryItemList.getItemClass("Ammo");
+        ammo.ItemAmount = 20;
+        InventoryItemFunctions.AddItemToInventory(ammo, false);
+        UIFunctions.DoAmmoInfoText();
+        UIFunctions.DoActionButtonDisplay(InventoryItemFunctions.GetSelectedConstantInventoryItem());
+        Assert.Contains("AmmoInfoText: 7 / 20", game.Do("look"));
+        Assert.True(Shown("ReloadButtonImage") && Shown("AimActionButtonImage") && Shown("ActionButtonImage_Use"));
+        Assert.False(Shown("ActionButtonImage_Interact"));
+
+        UIFunctions.DoActionButtonDisplay(null);
+        Assert.True(Shown("ActionButtonImage_Interact") && Shown("SecondaryActionButtonImage_Interact"));
+        Assert.False(Shown("ReloadButtonImage") || Shown("ActionButtonImage_Use"));
+    }
+
+    static bool Shown(string button)
+    {
+        var display = GameObject.Find(button).GetComponent<GameScreenButtonDisplay>();
+        return display.GetComponent<GUITexture>().texture == display.ButtonTexture;
     }
 }
