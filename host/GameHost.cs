@@ -24,6 +24,7 @@ public class GameHost
         EngineLoop.BuildOrder = BuildOrder;
         EngineLoop.Output = host.Write;
         EngineLoop.SceneBuilder = BuildScene;
+        EngineLoop.FrameEnded = host.ReportShown;
         EngineLoop.LoadNow(BuildOrder[0]);
         EngineLoop.Frame();
         return host;
@@ -33,6 +34,31 @@ public class GameHost
     {
         var file = Path.Combine(AppContext.BaseDirectory, "Scenes", name + ".scene");
         if (File.Exists(file)) PrefabView.BuildScene(file);
+    }
+
+    readonly HashSet<int> statusBarsShown = new HashSet<int>();
+    UnityEngine.UI.Text chatText;
+    string chatScene, lastChatLine = "";
+
+    /// <summary>Prints each new status-bar line and chat line as the game shows it.</summary>
+    void ReportShown()
+    {
+        foreach (var root in EngineLoop.Roots())
+        {
+            if (root.GetComponent<StatusBarTextPrefab>() == null || !statusBarsShown.Add(root.GetInstanceID())) continue;
+            var text = root.GetComponentInChildren<GUIText>();
+            if (text != null) Write("Status: " + text.text);
+        }
+        if (chatScene != Application.loadedLevelName)
+        {
+            chatScene = Application.loadedLevelName;
+            chatText = GameObject.Find("ChatText")?.GetComponent<UnityEngine.UI.Text>();
+        }
+        if (chatText == null) return;
+        var lines = chatText.text.Split('\n');
+        var last = System.Text.RegularExpressions.Regex.Replace(lines[lines.Length - 1], "<[^>]*>", "");
+        if (last != lastChatLine && last.Length > 0) Write("Chat: " + last);
+        lastChatLine = last;
     }
 
     void Write(string line)

@@ -38,3 +38,15 @@ public class StartTests
         Assert.Equal("Titlescreen", Application.loadedLevelName);
     }
 }
+
+public class HostOutputTests
+{
+    [Fact]
+    public void HostPrintsEachStatusBarLineOnce()
+    {
+        var game = TestGame.Start();
+        UIFunctions.DoStatusBarWarning("Inventory full.");
+        game.Do("wait 1");
+        Assert.Single(game.Log, "Status: Inventory full.");
+    }
+}

@@ -198,11 +198,15 @@ namespace UnityEngine
         public static Action<string> SceneBuilder;
         public static Action<string> Output = s => Console.WriteLine(s);
         public static float FrameTime = 0.02f;
+        /// <summary>Called after each frame's messages, so the host can report what the frame showed.</summary>
+        public static Action FrameEnded;
 
         public static IEnumerable<MonoBehaviour> ActiveBehaviours()
         {
             return Scene.All(true).SelectMany(g => g.GetComponents<MonoBehaviour>()).Where(b => b.enabled).ToList();
         }
+
+        public static List<GameObject> Roots() { return Scene.roots.Where(r => !r.destroyed && r.activeSelf_).ToList(); }
 
         public static IEnumerable<GameObject> AllObjects(bool activeOnly) { return Scene.All(activeOnly).ToList(); }
 
@@ -256,6 +260,7 @@ namespace UnityEngine
             Phase(b => { foreach (var c in b.coroutines.ToList()) { c.Step(); if (c.done) b.coroutines.Remove(c); } });
             Phase(b => Messages.Call(b, "LateUpdate"));
             Phase(b => Messages.Call(b, "OnGUI"));
+            FrameEnded?.Invoke();
             Input.EndFrame();
             Scene.FlushDestroyed();
             PlayerPrefs.Flush();
