@@ -9,8 +9,8 @@ public class CaveRadiation : MonoBehaviour {
     public float nextRadiationTick;
     public GameObject CamLight;
     public Color RadFogColor;
-    public int DamageAmount = 1;
-    public float secondsPerDamage = 1f;
+    private int DamageAmount = 1;
+    private float secondsPerDamage = 1f;
 
     void Update() {
         if(!MultiplayerMemory.instance.IsInCave || Time.time < nextRadiationTick) {
