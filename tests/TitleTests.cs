@@ -149,7 +149,7 @@ public class TitleTests
     }
 
     [Fact]
-    public void ExitFromTheTitleAsksFirstAndNoCloses()
+    public void ExitFromTheTitleAsksFirstNoClosesAndYesQuits()
     {
         var game = TestGame.Start();
         game.Do("tap ExitButton");
@@ -159,5 +159,7 @@ public class TitleTests
         game.Do("tap OverlapDeclineButton");
         Assert.False(GameObject.Find("_Manager").GetComponent<MainMenuManager>().anyWindowOpen);
         Assert.Null(GameObject.Find("OverlapConfirmButton"));
+        game.Do("tap ExitButton");
+        Assert.Contains("Application quit", game.Do("tap OverlapConfirmButton"));
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the PlayerPrefsX community script: bools, string arrays, vectors and quaternion
-// arrays kept in PlayerPrefs as strings. A missing key reads as false or an empty array.
+// arrays kept in PlayerPrefs as strings. A missing key reads as false, zero or an empty array.
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -49,6 +49,12 @@ public static class PlayerPrefsX
 	public static bool SetVector3(string key, Vector3 value)
 	{
 		return SetFloats(key, new float[] { value.x, value.y, value.z });
+	}
+
+	public static Vector3 GetVector3(string key)
+	{
+		float[] f = GetFloats(key);
+		return f.Length < 3 ? Vector3.zero : new Vector3(f[0], f[1], f[2]);
 	}
 
 	public static bool SetVector3Array(string key, Vector3[] values)
