@@ -269,6 +269,7 @@ namespace UnityEngine
                 var level = Scene.pendingLevel;
                 Scene.pendingLevel = null;
                 LoadNow(level);
+                Scene.FlushDestroyed();
             }
         }
 
