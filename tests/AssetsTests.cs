@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnitySampleAssets.Characters.ThirdPerson;
 using Xunit;
 
 public class AssetsTests
@@ -26,5 +27,28 @@ public class AssetsTests
         Assert.Equal(new Vector3(-4f, 0f, 6f), second.transform.position);
         Assert.Equal("", loader.GetThisDeployableParamData(first));
         Assert.Equal("slots", loader.GetThisDeployableParamData(second));
+    }
+
+    [Fact]
+    public void ThePlayerWadesAtHalfSpeedEvenWhenWalking()
+    {
+        var game = TestGame.Start();
+        game.Do("tap StartGame");
+        var player = GameObject.FindWithTag("Player").transform;
+        Input.SetAxis("Vertical", 1f);
+        var from = player.position;
+        game.Do("wait 1");
+        float onLand = Vector3.Distance(from, player.position);
+        Assert.True(onLand > 1f);
+
+        game.Do("near Daylight Water");
+        from = player.position;
+        game.Do("wait 1");
+        Assert.Equal(onLand / 2, Vector3.Distance(from, player.position), 2);
+
+        player.GetComponent<ThirdPersonUserControl>().ToggleWalk();
+        from = player.position;
+        game.Do("wait 1");
+        Assert.Equal(onLand / 2, Vector3.Distance(from, player.position), 2);
     }
 }
