@@ -39,7 +39,7 @@ namespace UnityEngine
         public static string FilePath
         {
             get { return path ?? (path = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") ?? Path.Combine(AppContext.BaseDirectory, "playerprefs.txt")); }
-            set { path = value; values = null; }
+            set { if (values != null) Flush(); path = value; values = null; }
         }
 
         static Dictionary<string, object> Values
