@@ -38,5 +38,7 @@ public class SettingCheckbox : MonoBehaviour {
 	
 	void Clicked()
 	{
+		// GraphicsQuality or FogSetting on the row above takes this box's value.
+		transform.parent.SendMessage("ChangeSetting", thisSetting);
 	}
 }

@@ -8,8 +8,25 @@ public class SettingsPanelPrefab : MonoBehaviour {
 	public Texture2D InactiveTabButtonImage;
 	public GameObject[] TabContents;
 	
+	void Update()
+	{
+		// A press on a tab button opens its tab.
+		for (int i = 0; i < TabObjects.Length; i++)
+		{
+			if (Input.GetMouseButtonDown(0) && TabObjects[i].GetComponent<GUITexture>().HitTest(Input.mousePosition))
+			{
+				ActivateTab(i);
+			}
+		}
+	}
+	
 	public void ActivateTab(int _tabNum)
     {
+        CurrentSelectedTab = _tabNum;
+        for (int i = 0; i < TabObjects.Length; i++)
+        {
+            TabObjects[i].GetComponent<GUITexture>().texture = (i == _tabNum) ? ActiveTabButtonImage : InactiveTabButtonImage;
+        }
         ActivateTabContent(_tabNum);
     }
 
