@@ -97,9 +97,18 @@ namespace UnityEngine
         {
             var c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
-            // Unity's serializer gives a behaviour's public Gradient fields an instance (white to white).
-            foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
-                if (f.FieldType == typeof(Gradient) && f.GetValue(c) == null) f.SetValue(c, new Gradient());
+            // Unity's serializer gives a behaviour's serialized fields a value: a Gradient (white to white),
+            // an empty string, array or list.
+            if (c is MonoBehaviour)
+                foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    if (f.GetValue(c) != null || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly) continue;
+                    var t = f.FieldType;
+                    if (t == typeof(Gradient)) f.SetValue(c, new Gradient());
+                    else if (t == typeof(string)) f.SetValue(c, "");
+                    else if (t.IsArray && t.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(t.GetElementType(), 0));
+                    else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(t));
+                }
             foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var need in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
                     if (need != null && GetComponent(need) == null && !need.IsAbstract) AddComponent(need);
