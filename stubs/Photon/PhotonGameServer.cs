@@ -49,6 +49,23 @@ public static class PhotonGameServer
         if (room.players.Count == 0) rooms.Remove(room);
     }
 
+    // Another client, outside this process, joins the room this client is in, its player holding the given properties.
+    public static PhotonPlayer JoinOther(string nickName, Hashtable properties)
+    {
+        PhotonPlayer other = new PhotonPlayer(-1, nickName);
+        Room.Merge(other.CustomProperties, properties);
+        Join(PhotonNetwork.room, other);
+        PhotonNetwork.Send("OnPhotonPlayerConnected", other);
+        return other;
+    }
+
+    // That client leaves the room; its player keeps its number for the callback, as PUN's does.
+    public static void LeaveOther(PhotonPlayer other)
+    {
+        PhotonNetwork.room.players.Remove(other);
+        PhotonNetwork.Send("OnPhotonPlayerDisconnected", other);
+    }
+
     internal static void Reset()
     {
         rooms.Clear();

@@ -126,6 +126,13 @@ public static class PhotonNetwork
         Send("OnDisconnectedFromPhoton");
     }
 
+    // The master client loads a level for the room; with automaticallySyncScene the room's other clients, all
+    // outside this process, follow it.
+    public static void LoadLevel(string levelName)
+    {
+        Application.LoadLevel(levelName);
+    }
+
     // Instantiates Resources/<prefabName>; its views get new ids, the local owner and the given data.
     public static GameObject Instantiate(string prefabName, Vector3 position, Quaternion rotation, byte group, object[] data = null)
     {

@@ -59,11 +59,18 @@ namespace UnityEngine.UI
         }
     }
 
-    public class InputField : Selectable
+    /// <summary>A text field; its persistent end-edit listener (target object and method name) runs when it loses the focus.</summary>
+    public class InputField : Selectable, IDeselectHandler
     {
         string value = "";
         public Text textComponent;
         public int characterLimit;
+        public GameObject onEndEditTarget;
+        public string onEndEditMethod;
+        public void OnDeselect(BaseEventData eventData)
+        {
+            if (onEndEditTarget != null && !string.IsNullOrEmpty(onEndEditMethod)) onEndEditTarget.SendMessage(onEndEditMethod, SendMessageOptions.DontRequireReceiver);
+        }
         public string text
         {
             get { return value; }
