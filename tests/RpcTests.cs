@@ -3,18 +3,26 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>RpcHandler in the offline world: PUN's offline mode runs every call here.</summary>
-public class RpcTests
+public class RpcTests : System.IDisposable
 {
-    static RpcHandler World(out GameHost game)
+    GameHost started;
+
+    // No call leaves an error behind.
+    public void Dispose()
     {
-        game = TestGame.Start();
+        Assert.DoesNotContain(started.Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+    }
+
+    RpcHandler World(out GameHost game)
+    {
+        game = started = TestGame.Start();
         game.Do("tap StartGame");
         return GameObject.Find("MULTIPLAYER").GetComponent<RpcHandler>();
     }
 
     static GameObject[] Chests()
     {
-        return GameObject.FindGameObjectsWithTag("Interactive").Where(g => g.GetComponent<InworldItem>().ItemName == "Wooden chest").ToArray();
+        return GameObject.FindGameObjectsWithTag("Interactive").Where(g => g.GetComponent<InworldItem>().ItemName == "Wooden chest").OrderBy(g => g.transform.position.x).ToArray();
     }
 
     static string Contents(GameObject container)
@@ -24,7 +32,7 @@ public class RpcTests
     }
 
     [Fact]
-    public void AStoredItemIsInTheChestItWasPutInAndComesBackWithTheWorld()
+    public void AStoredItemIsInTheChestItWasPutInAndShowsThereWhenTheWorldComesBack()
     {
         var rpc = World(out var game);
         rpc.DeployObj(PhotonTargets.MasterClient, "Wooden chest", new Vector3(2, 0, 0), Quaternion.identity, true);
@@ -41,8 +49,11 @@ public class RpcTests
 
         Application.LoadLevel("WORLD_MP");
         game.Do("wait 0.1");
-        var loaded = Chests().OrderBy(c => c.transform.position.x).ToArray();
+        var loaded = Chests();
         Assert.Equal(new[] { "", "Log x5" }, loaded.Select(Contents));
+        game.Do("near " + loaded[1].name);
+        game.Do("tap ActionButtonImage_Interact");
+        Assert.Contains("ItemInventory_CellText0: 5", game.Do("look"));
     }
 
     [Fact]
