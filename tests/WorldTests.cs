@@ -233,4 +233,23 @@ public class WorldTests : System.IDisposable
         var wall = GameObject.Find(Place(game, "Wooden wall"));
         Assert.Equal(box.transform.position, wall.transform.position);
     }
+
+    [Fact]
+    public void OnlineTheRadiationFogDrainsRadiationThenHealth()
+    {
+        var game = this.game = TestGame.Start();
+        game.Do("tap StartMultiplayer");
+        game.Do("tap GameModeButton");
+        game.Do("tap ReadyButton");
+        // At the fog's edge: 1495 from the map's centre while the fog starts 1500 out.
+        GameObject.FindWithTag("Player").transform.position = new Vector3(1024 - 1495, 0, 1024);
+        game.Do("wait 3");
+        Assert.InRange(PlayerFunctions.GetPlayerRadiation(), 1, 99);
+        Assert.Equal(100, PlayerFunctions.GetPlayerHealth());
+        Assert.True(GameObject.Find("_PlayerManager").GetComponent<Player>().IsInRadiation);
+
+        game.Do("wait 20");
+        Assert.Equal(0, PlayerFunctions.GetPlayerRadiation());
+        Assert.True(PlayerFunctions.GetPlayerHealth() < 100);
+    }
 }
