@@ -240,21 +240,16 @@ namespace UnityEngine
             Application.loadedLevelName = name;
             Output?.Invoke("Scene: " + name);
             var before = Scene.roots.ToList();
-            var wasBuilding = Building;
-            Building = true;
             SceneBuilder?.Invoke(name);
-            Building = wasBuilding;
             foreach (var r in Scene.roots.Except(before).ToList()) if (r.activeInHierarchy) Scene.Activate(r);
             foreach (var b in ActiveBehaviours()) if (before.Contains(b.transform.root.gameObject)) Messages.Invoke(b, "OnLevelWasLoaded", new object[] { Application.loadedLevel });
             foreach (var b in ActiveBehaviours()) if (!before.Contains(b.transform.root.gameObject)) Messages.Invoke(b, "OnLevelWasLoaded", new object[] { Application.loadedLevel });
         }
 
-        internal static bool Building;
-
         public static void Frame()
         {
             Time.Advance(FrameTime);
-            Phase(b => { });
+            Phase(b => { }); // Start for the behaviours that have not started
             Phase(b => Messages.Call(b, "FixedUpdate"));
             Phase(b => Messages.Call(b, "Update"));
             Phase(b => { foreach (var c in b.coroutines.ToList()) { c.Step(); if (c.done) b.coroutines.Remove(c); } });
