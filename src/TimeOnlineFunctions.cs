@@ -5,25 +5,20 @@ using System.Net.Http;
 public class TimeOnlineFunctions : MonoBehaviour
 {
     /// <summary>
-    /// The time server's address, a setting that points at this machine's time source.
+    /// The public web address whose answer's Date is the online time.
     /// </summary>
-    public const string TimeServerSetting = "ONLINE_TIME_URL";
+    private const string TimeServerUrl = "https://www.google.com/";
 
     /// <summary>
-    /// UTC seconds since 1970 from the Date of the time server's answer; -1 when it is not set,
-    /// not reached or gives no date.
+    /// UTC seconds since 1970 from the Date of the time server's answer; -1 when it is not reached
+    /// or gives no date.
     /// </summary>
     public static int GetOnlineUnixTime()
     {
-        string url = Environment.GetEnvironmentVariable(TimeServerSetting);
-        if (string.IsNullOrEmpty(url))
-        {
-            return -1;
-        }
         try
         {
             using (HttpClient client = new HttpClient() { Timeout = TimeSpan.FromSeconds(5) })
-            using (HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Head, url)))
+            using (HttpResponseMessage response = client.Send(new HttpRequestMessage(HttpMethod.Head, TimeServerUrl)))
             {
                 if (response.Headers.Date == null)
                 {

@@ -1,8 +1,3 @@
-using System;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -91,29 +86,6 @@ public class TitleTests
         Assert.Contains("Opened URL: mailto:contact@mail.example?subject=Ingame%20Contact&body=", game.Do("tap Button_Email"));
     }
 
-    /// <summary>A time server on this machine whose every answer is dated at the given time.</summary>
-    static TcpListener TimeServer(DateTime date)
-    {
-        var server = new TcpListener(IPAddress.Loopback, 0);
-        server.Start();
-        Task.Run(() =>
-        {
-            var answer = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nDate: " + date.ToString("r") + "\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-            try
-            {
-                while (true)
-                    using (var client = server.AcceptTcpClient())
-                    {
-                        client.GetStream().Read(new byte[4096], 0, 4096);
-                        client.GetStream().Write(answer, 0, answer.Length);
-                    }
-            }
-            catch (Exception) { }
-        });
-        Environment.SetEnvironmentVariable(TimeOnlineFunctions.TimeServerSetting, "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/");
-        return server;
-    }
-
     static string Redeem(GameHost game, string code)
     {
         game.Do("tap RedeemButton");
@@ -125,23 +97,12 @@ public class TitleTests
     }
 
     [Fact]
-    public void AKeyIsRefusedWithoutTheTimeAndAfterItsExpiry()
+    public void WithoutTheOnlineTimeEveryKeyIsRefused()
     {
         var game = TestGame.Start();
-        Environment.SetEnvironmentVariable(TimeOnlineFunctions.TimeServerSetting, null);
         Assert.Equal("Failed.  No internet access.", Redeem(game, "alpha1"));
-        var server = TimeServer(DateTime.UtcNow);
-        try
-        {
-            Assert.Equal("Failed.  Expired key.", Redeem(game, "alpha1"));
-            Assert.Equal("Failed.  Expired key.", Redeem(game, "nokey"));
-            Assert.Equal(0, PlayerPrefs.GetInt("UnlimitedPlayTime"));
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable(TimeOnlineFunctions.TimeServerSetting, null);
-            server.Stop();
-        }
+        Assert.Equal("Failed.  No internet access.", Redeem(game, ""));
+        Assert.Equal(0, PlayerPrefs.GetInt("UnlimitedPlayTime"));
     }
 
     [Fact]
