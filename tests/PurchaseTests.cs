@@ -25,18 +25,16 @@ public class PurchaseTests
     }
 
     [Fact]
-    public void ADonationTapEndsUnpaid()
+    public void TheShopsCoinPacksAndDonationsReachTheStoreAndEndUnpaid()
     {
         var game = TestGame.Start();
-        new GameObject("donate2Text").AddComponent<GUIText>().text = "?";
-        var button = new GameObject("Donate2");
-        button.AddComponent<DonateButton>().donateProductName = "donate2";
-        EngineLoop.Frame();
-        Assert.Equal("", GameObject.Find("donate2Text").GetComponent<GUIText>().text);
-        button.SendMessage("ButtonAction");
-        EngineLoop.Frame();
+        game.Do("tap BuyButton");
+        Assert.Contains("Store: payment declined (1000_coins)", game.Do("tap FullChargeButton"));
+        Assert.Contains("Store: payment declined (11000_coins)", game.Do("tap UnlimitedChargeButton"));
+        game.Do("tap DonateToggle");
+        Assert.Contains("Store: payment declined (donate2)", game.Do("tap Donate2"));
+        Assert.Equal(0, PlayerPrefs.GetInt("GameCoins"));
         Assert.Equal(0, PlayerPrefs.GetInt("RemovedAds"));
-        Assert.Equal(0, PlayerPrefs.GetInt("PurchasedGold"));
         Assert.DoesNotContain("StatusBarTextLine", game.Do("look"));
     }
 

@@ -49,6 +49,27 @@ public class TitleTests
     }
 
     [Fact]
+    public void APieceBoughtForOneGenderLeavesTheOtherLoadable()
+    {
+        var game = TestGame.Start();
+        game.Do("tap WatchAdButton");
+        game.Do("tap GenderButton");
+        game.Do("tap ClothesIcon");
+        game.Do("tap PantsRight");
+        game.Do("tap PantsRight");
+        game.Do("tap BuyPantsHolder");
+        game.Do("tap SaveButton");
+        Assert.Equal("0,0,2", PlayerPrefs.GetString("FemaleOutfit"));
+        game.Do("tap GenderButton");
+        game.Do("tap ClothesIcon");
+        game.Do("tap SaveButton");
+
+        var restarted = GameHost.Boot(PlayerPrefs.FilePath);
+        Assert.DoesNotContain(restarted.Log, l => l.StartsWith("Exception"));
+        Assert.NotNull(GameObject.Find("Male"));
+    }
+
+    [Fact]
     public void TheShopTogglesToDonationsAndBack()
     {
         var game = TestGame.Start();

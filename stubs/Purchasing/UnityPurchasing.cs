@@ -156,6 +156,7 @@ namespace UnityEngine.Purchasing
 		{
 			if (!approveNext)
 			{
+				Debug.Log("Store: payment declined (" + product.definition.id + ")");
 				listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
 				return;
 			}
