@@ -25,6 +25,7 @@ public class GameHost
         EngineLoop.Output = host.Write;
         EngineLoop.SceneBuilder = BuildScene;
         EngineLoop.FrameEnded = host.ReportShown;
+        UnityEngine.UI.Text.Changed = host.ReportChat;
         EngineLoop.LoadNow(BuildOrder[0]);
         EngineLoop.Frame();
         return host;
@@ -38,9 +39,9 @@ public class GameHost
 
     readonly HashSet<int> statusBarsShown = new HashSet<int>();
     UnityEngine.UI.Text chatText;
-    string chatScene, lastChatLine = "";
+    int chatLines;
 
-    /// <summary>Prints each new status-bar line and chat line as the game shows it.</summary>
+    /// <summary>Prints each new status-bar line as the game shows it.</summary>
     void ReportShown()
     {
         foreach (var root in EngineLoop.Roots())
@@ -49,16 +50,16 @@ public class GameHost
             var text = root.GetComponentInChildren<GUIText>();
             if (text != null) Write("Status: " + text.text);
         }
-        if (chatScene != Application.loadedLevelName)
-        {
-            chatScene = Application.loadedLevelName;
-            chatText = GameObject.Find("ChatText")?.GetComponent<UnityEngine.UI.Text>();
-        }
-        if (chatText == null) return;
-        var lines = chatText.text.Split('\n');
-        var last = System.Text.RegularExpressions.Regex.Replace(lines[lines.Length - 1], "<[^>]*>", "");
-        if (last != lastChatLine && last.Length > 0) Write("Chat: " + last);
-        lastChatLine = last;
+    }
+
+    /// <summary>Prints each line the game adds to the chat: the chat keeps its last lines, and only dropping the oldest shortens it.</summary>
+    void ReportChat(UnityEngine.UI.Text text)
+    {
+        if (text.name != "ChatText") return;
+        if (text != chatText) { chatText = text; chatLines = 0; }
+        var lines = text.text.Length == 0 ? new string[0] : text.text.Split('\n');
+        if (lines.Length > 0 && lines.Length >= chatLines) Write("Chat: " + System.Text.RegularExpressions.Regex.Replace(lines[lines.Length - 1], "<[^>]*>", ""));
+        chatLines = lines.Length;
     }
 
     void Write(string line)
@@ -73,24 +74,28 @@ public class GameHost
         int from = Log.Count;
         var parts = command.Trim().Split(new[] { ' ' }, 2);
         var arg = parts.Length > 1 ? parts[1] : "";
-        switch (parts[0])
+        try
         {
-            case "tap": Tap(arg); break;
-            case "drag":
-                int cut = arg.LastIndexOf(' ');
-                Drag(arg.Substring(0, cut), float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture));
-                break;
-            case "type":
-                int sp = arg.IndexOf(' ');
-                Type(sp < 0 ? arg : arg.Substring(0, sp), sp < 0 ? "" : arg.Substring(sp + 1));
-                break;
-            case "near": Trigger(arg, "OnTriggerEnter"); break;
-            case "leave": Trigger(arg, "OnTriggerExit"); break;
-            case "wait": EngineLoop.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
-            case "look": Look(); break;
-            case "": break;
-            default: Write("Unknown command: " + parts[0] + " (tap, drag, type, near, leave, wait, look, quit)"); break;
+            switch (parts[0])
+            {
+                case "tap": Tap(arg); break;
+                case "drag":
+                    int cut = arg.LastIndexOf(' ');
+                    Drag(arg.Substring(0, cut), float.Parse(arg.Substring(cut + 1), CultureInfo.InvariantCulture));
+                    break;
+                case "type":
+                    int sp = arg.IndexOf(' ');
+                    Type(sp < 0 ? arg : arg.Substring(0, sp), sp < 0 ? "" : arg.Substring(sp + 1));
+                    break;
+                case "near": Trigger(arg, "OnTriggerEnter"); break;
+                case "leave": Trigger(arg, "OnTriggerExit"); break;
+                case "wait": EngineLoop.Run(float.Parse(arg, CultureInfo.InvariantCulture)); break;
+                case "look": Look(); break;
+                case "": break;
+                default: Write("Unknown command: " + parts[0] + " (tap, drag, type, near, leave, wait, look, quit)"); break;
+            }
         }
+        catch (ArgumentException e) { Write(e.Message); }
         return string.Join("\n", Log.Skip(from));
     }
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -42,11 +43,21 @@ public class StartTests
 public class HostOutputTests
 {
     [Fact]
-    public void HostPrintsEachStatusBarLineOnce()
+    public void AMisspeltNameIsReportedAndEveryChatLineIsPrintedAcrossAReload()
     {
         var game = TestGame.Start();
-        UIFunctions.DoStatusBarWarning("Inventory full.");
-        game.Do("wait 1");
-        Assert.Single(game.Log, "Status: Inventory full.");
+        Assert.Equal("No active object named StartGme", game.Do("tap StartGme"));
+        game.Do("tap StartGame");
+        game.Do("near Carcass");
+        string looted = "";
+        for (int i = 0; i < 5; i++) { looted += game.Do("tap ActionButtonImage_Interact") + "\n"; game.Do("wait 1"); }
+        Assert.Contains("Chat: You got 2 Raw boar meat.", looted);
+        Assert.True(looted.Split('\n').Count(l => l == "Chat: There is nothing here.") >= 2);
+
+        PlayerFunctions.AddPlayerHealth(-100, "a boar");
+        game.Do("wait 0.1");
+        Assert.Contains("Scene: WORLD_MP", game.Do("tap RespawnButton"));
+        game.Do("near Carcass");
+        Assert.Contains("Chat: You got 2 Raw boar meat.", game.Do("tap ActionButtonImage_Interact"));
     }
 }

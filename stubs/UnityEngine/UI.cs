@@ -21,7 +21,10 @@ namespace UnityEngine.UI
     public abstract class MaskableGraphic : Graphic { }
     public class Text : MaskableGraphic
     {
-        public virtual string text { get; set; } = "";
+        string value = "";
+        /// <summary>Called on each set of a text, so the host can print a line the moment the game adds it.</summary>
+        public static Action<Text> Changed;
+        public virtual string text { get { return value; } set { this.value = value; Changed?.Invoke(this); } }
         public int fontSize { get; set; } = 14;
     }
     public class Image : MaskableGraphic
