@@ -83,7 +83,8 @@ public class WeaponsTests
         Assert.Contains("AmmoInfoText: 7 / 8", game.Do("look"));
         game.Do("wait 2");
 
-        TakeFromCrate(game, 2);
+        // A second pistol, as a supply crate's loot may hold one.
+        Assert.Null(InventoryItemFunctions.AddItemToInventory(new Inventory_Pistol(), true));
         Assert.Contains("You already have this gun.", game.Do("look"));
         Assert.Equal(1, Count("Pistol"));
     }

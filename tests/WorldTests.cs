@@ -46,6 +46,27 @@ public class WorldTests : System.IDisposable
     }
 
     [Fact]
+    public void AFreshGameGetsItsFirstToolsFromTheCrateThenLogsAndStone()
+    {
+        var game = this.game = TestGame.Start();
+        game.Do("tap StartGame");
+        game.Do("wait 1");
+        Assert.Equal(0, Count("Stone hatchet"));
+        game.Do("near Crate");
+        for (int i = 0; i < 4; i++) { game.Do("tap ActionButtonImage_Interact"); game.Do("wait 1"); }
+        game.Do("tap ConstantCell 2");
+        game.Do("near Tree");
+        for (int i = 0; i < 20 && Count("Log") == 0; i++) { game.Do("tap ActionButtonImage_Use"); game.Do("wait 1"); }
+        game.Do("leave Tree");
+        game.Do("tap ConstantCell 3");
+        game.Do("near Rock");
+        for (int i = 0; i < 20 && Count("Stone") == 0; i++) { game.Do("tap ActionButtonImage_Use"); game.Do("wait 1"); }
+        Assert.True(Count("Log") > 0);
+        Assert.True(Count("Stone") > 0);
+        Assert.DoesNotContain(game.Log, l => l.Contains("nothing left to take"));
+    }
+
+    [Fact]
     public void AHatchetChopsLogsFromATreeAndWearsDown()
     {
         var game = World("Stone hatchet;1");
@@ -76,12 +97,10 @@ public class WorldTests : System.IDisposable
     {
         var game = World();
         game.Do("near Crate");
-        game.Do("tap ActionButtonImage_Interact");
-        game.Do("wait 1");
-        game.Do("tap ActionButtonImage_Interact");
-        game.Do("wait 1");
+        for (int i = 0; i < 4; i++) { game.Do("tap ActionButtonImage_Interact"); game.Do("wait 1"); }
         Assert.Equal(2, Count("Apple"));
         Assert.Equal(1, Count("Bandage"));
+        Assert.Equal(1, Count("Stone pickaxe"));
         Assert.Null(GameObject.Find("Crate"));
 
         game.Do("near Carcass");
