@@ -216,8 +216,6 @@ namespace UnityEngine
                 if (!b.destroyed && b.isActiveAndEnabled) Messages.Invoke(b, method, args);
         }
 
-        public static bool Invoke(MonoBehaviour b, string method, object[] args) { return Messages.Invoke(b, method, args); }
-
         public static void Reset()
         {
             foreach (var r in Scene.roots.ToList()) Scene.DestroyNow(r);
