@@ -15,9 +15,7 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = 0.02f;
         public static int frameCount { get; private set; }
         internal static void Advance(float dt)
         {
@@ -82,7 +80,6 @@ namespace UnityEngine
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string def) { return Values.TryGetValue(key, out var v) && v is string s ? s : def; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { if (Values.Remove(key)) dirty = true; }
         public static void DeleteAll() { Values.Clear(); dirty = true; }
         public static void Save()
         {
@@ -95,61 +92,46 @@ namespace UnityEngine
         internal static void Flush() { if (dirty) Save(); }
     }
 
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began }
     public struct Touch
     {
         public TouchPhase phase { get; set; }
         public Vector2 position { get; set; }
-        public int fingerId { get; set; }
     }
 
     public static class Input
     {
         static Vector3 mouse;
-        static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+        static readonly bool[] down = new bool[3], up = new bool[3];
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-        static readonly HashSet<string> keysDown = new HashSet<string>();
         public static Vector3 mousePosition { get { return mouse; } }
         public static int touchCount { get { return 0; } }
         public static Touch[] touches { get { return new Touch[0]; } }
-        public static Touch GetTouch(int i) { return touches[i]; }
         public static bool GetMouseButtonDown(int b) { return down[b]; }
         public static bool GetMouseButtonUp(int b) { return up[b]; }
-        public static bool GetMouseButton(int b) { return held[b]; }
         public static float GetAxis(string name) { return axes.TryGetValue(name, out var v) ? v : 0f; }
-        public static float GetAxisRaw(string name) { return GetAxis(name); }
-        public static bool GetButtonDown(string name) { return keysDown.Contains(name); }
-        public static bool GetButton(string name) { return keysDown.Contains(name); }
-        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key.ToString()); }
-        public static bool GetKey(KeyCode key) { return keysDown.Contains(key.ToString()); }
 
         // Set by the host for the frames it feeds.
         public static void MoveMouse(Vector3 position) { mouse = position; }
-        public static void Press(Vector3 position) { mouse = position; down[0] = true; held[0] = true; }
-        public static void Release() { up[0] = true; held[0] = false; }
+        public static void Press(Vector3 position) { mouse = position; down[0] = true; }
+        public static void Release() { up[0] = true; }
         public static void SetAxis(string name, float value) { axes[name] = value; }
-        public static void PressKey(string name) { keysDown.Add(name); }
-        internal static void EndFrame() { for (int i = 0; i < 3; i++) { down[i] = false; up[i] = false; } keysDown.Clear(); }
-        internal static void Clear() { EndFrame(); held[0] = false; axes.Clear(); mouse = Vector3.zero; }
+        internal static void EndFrame() { for (int i = 0; i < 3; i++) { down[i] = false; up[i] = false; } }
+        internal static void Clear() { EndFrame(); axes.Clear(); mouse = Vector3.zero; }
     }
-
-    public enum KeyCode { None, Escape, Space, Return, Tab, W, A, S, D, E, F, C, R }
 
     public static class Screen
     {
         public static int width = 1280;
         public static int height = 720;
-        public static int sleepTimeout;
-        public static float dpi = 160;
     }
 
-    public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
+    public enum RuntimePlatform { OSXPlayer, IPhonePlayer, Android, LinuxPlayer }
+    public enum DeviceType { Handheld, Desktop }
 
     public static class SystemInfo
     {
         public static DeviceType deviceType = DeviceType.Desktop;
-        public static string deviceUniqueIdentifier { get { return "stand-in-device"; } }
     }
 
     public static class Application
@@ -158,12 +140,7 @@ namespace UnityEngine
         public static string loadedLevelName { get; internal set; } = "";
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
         public static string identifier = "com.example.game";
-        public static string version = "1.0";
-        public static bool isMobilePlatform { get { return false; } }
-        public static int targetFrameRate;
-        public static string persistentDataPath { get { return Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.FilePath)); } }
         public static void LoadLevel(string name) { EngineLoop.RequestLevel(name); }
-        public static void LoadLevel(int index) { EngineLoop.RequestLevel(EngineLoop.BuildOrder[index]); }
         public static void OpenURL(string url) { EngineLoop.Output?.Invoke("Opened URL: " + url); }
         public static void Quit() { Quitting = true; EngineLoop.Output?.Invoke("Application quit"); }
         public static bool Quitting { get; internal set; }
@@ -176,23 +153,15 @@ namespace UnityEngine
         public static void LogError(object message) { Log("Error: " + message); }
         public static void LogException(Exception e) { Log("Exception: " + e); }
         public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
     }
 
     public static class RenderSettings
     {
         public static bool fog;
         public static Color fogColor;
-        public static float fogStartDistance, fogEndDistance, fogDensity;
+        public static float fogStartDistance, fogEndDistance;
         public static Color ambientLight;
         internal static void Reset() { fog = false; fogColor = Color.grey; fogStartDistance = 0; fogEndDistance = 300; ambientLight = Color.grey; }
-    }
-
-    public static class QualitySettings
-    {
-        public static int currentLevel;
-        public static void SetQualityLevel(int level) { currentLevel = level; }
-        public static void SetQualityLevel(int level, bool applyExpensiveChanges) { currentLevel = level; }
     }
 
     public static class WWW
@@ -203,7 +172,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         public string text { get; internal set; }
-        public TextAsset() { }
         public TextAsset(string text) { this.text = text; }
     }
 }
