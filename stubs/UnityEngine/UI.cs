@@ -22,15 +22,11 @@ namespace UnityEngine.UI
     public class Text : MaskableGraphic
     {
         public virtual string text { get; set; } = "";
-        public int fontSize { get; set; } = 14;
     }
     public class Image : MaskableGraphic
     {
-        public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
-        public float fillAmount { get; set; } = 1;
     }
-    public class RawImage : MaskableGraphic { public Texture texture { get; set; } }
 
     public class Selectable : UIBehaviour
     {
@@ -64,7 +60,6 @@ namespace UnityEngine.UI
     {
         string value = "";
         public Text textComponent;
-        public int characterLimit;
         public GameObject onEndEditTarget;
         public string onEndEditMethod;
         public void OnDeselect(BaseEventData eventData)
@@ -81,10 +76,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name { get { return Application.loadedLevelName; } } public int buildIndex { get { return Application.loadedLevel; } } }
-    public static class SceneManager
-    {
-        public static Scene GetActiveScene() { return new Scene(); }
-        public static void LoadScene(string name) { Application.LoadLevel(name); }
-    }
+    // The game only names this namespace (a using directive); a namespace comes with a type in it.
+    public static class SceneManager { }
 }
