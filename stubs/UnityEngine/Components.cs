@@ -10,7 +10,6 @@ namespace UnityEngine
     public class Texture2D : Texture { }
     public class Sprite : Object { }
     public class AudioClip : Object { }
-    public class Shader : Object { }
     public class Material : Object
     {
         public Color color { get; set; } = Color.white;
@@ -98,19 +97,17 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        public void Play() { }
     }
 
     public enum GradientMode { Blend }
     public struct GradientColorKey { public Color color; public float time; public GradientColorKey(Color c, float t) { color = c; time = t; } }
-    public struct GradientAlphaKey { public float alpha; public float time; public GradientAlphaKey(float a, float t) { alpha = a; time = t; } }
+    public struct GradientAlphaKey { public float alpha; public float time; }
     public class Gradient
     {
         public GradientColorKey[] colorKeys { get; set; } = { new GradientColorKey(Color.white, 0), new GradientColorKey(Color.white, 1) };
-        public GradientAlphaKey[] alphaKeys { get; set; } = { new GradientAlphaKey(1, 0), new GradientAlphaKey(1, 1) };
         public GradientMode mode { get; set; }
-        public void SetKeys(GradientColorKey[] c, GradientAlphaKey[] a) { colorKeys = c; alphaKeys = a; }
+        public void SetKeys(GradientColorKey[] c, GradientAlphaKey[] a) { colorKeys = c; }
     }
 
     /// <summary>The legacy GUI elements: a screen rect from transform.position (viewport 0..1) times Screen plus the inset.</summary>
@@ -134,7 +131,6 @@ namespace UnityEngine
             return new Rect(p.x * Screen.width + r.x, p.y * Screen.height + r.y, r.width, r.height);
         }
     }
-    public class Font : Object { }
     public class GUIText : GUIElement
     {
         public string text { get; set; } = "";

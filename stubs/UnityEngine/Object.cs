@@ -53,7 +53,6 @@ namespace UnityEngine
         internal bool keepOnLoad;
         string tag_ = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
         internal GameObject(string name, bool addToScene)
         {

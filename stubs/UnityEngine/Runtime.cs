@@ -14,17 +14,13 @@ namespace UnityEngine
     {
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float timeScale = 1f;
-        public static int frameCount { get; private set; }
         internal static void Advance(float dt)
         {
-            unscaledTime += dt;
             deltaTime = dt * timeScale;
             time += deltaTime;
-            frameCount++;
         }
-        internal static void Reset() { time = 0; deltaTime = 0; unscaledTime = 0; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { time = 0; deltaTime = 0; timeScale = 1; }
     }
 
     public static class PlayerPrefs
