@@ -25,15 +25,11 @@ namespace UnityEngine.UI
         /// <summary>Called on each set of a text, so the host can print a line the moment the game adds it.</summary>
         public static Action<Text> Changed;
         public virtual string text { get { return value; } set { this.value = value; Changed?.Invoke(this); } }
-        public int fontSize { get; set; } = 14;
     }
     public class Image : MaskableGraphic
     {
-        public Sprite sprite { get; set; }
         public Sprite overrideSprite { get; set; }
-        public float fillAmount { get; set; } = 1;
     }
-    public class RawImage : MaskableGraphic { public Texture texture { get; set; } }
 
     public class Selectable : UIBehaviour
     {
@@ -67,7 +63,6 @@ namespace UnityEngine.UI
     {
         string value = "";
         public Text textComponent;
-        public int characterLimit;
         public GameObject onEndEditTarget;
         public string onEndEditMethod;
         public void OnDeselect(BaseEventData eventData)
@@ -84,10 +79,6 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name { get { return Application.loadedLevelName; } } public int buildIndex { get { return Application.loadedLevel; } } }
-    public static class SceneManager
-    {
-        public static Scene GetActiveScene() { return new Scene(); }
-        public static void LoadScene(string name) { Application.LoadLevel(name); }
-    }
+    // The game only names this namespace (a using directive); a namespace comes with a type in it.
+    public static class SceneManager { }
 }
