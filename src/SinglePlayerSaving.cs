@@ -17,6 +17,16 @@ public class SinglePlayerSaving : MonoBehaviour {
 			GameObject.Find("Sky Dome").GetComponent<TOD_Sky>().Cycle.Hour = PlayerPrefs.GetFloat("DayTime");
 		}
 		memory.IsInCave = PlayerPrefsX.GetBool("IsInCave");
+		if(memory.IsInCave){
+			// A game saved in the cave loads there, as CaveTeleporter shows the cave on entering.
+			CaveTeleporter entrance = GameObject.Find("Cave entrance").GetComponent<CaveTeleporter>();
+			entrance.CaveParent.SetActive(true);
+			entrance.WorldParent.SetActive(false);
+			GameObject.Find("CAVE RADIATION").GetComponent<CaveRadiation>().CamLight.SetActive(true);
+			GameObject.Find("CAVE RADIATION").GetComponent<CaveRadiation>().nextRadiationTick = Time.time + 9f;
+			GameObject.Find("_PlayerManager").GetComponent<Player>().IsInRadiation = true;
+			GameObject.Find("EffectsSoundManager").GetComponent<AmbienceSoundManager>().isInCave = true;
+		}
 		if(PlayerPrefs.GetInt("JustDied")==1){
 			// DeathWindowPrefab's mark: the player starts afresh where the world places him, with
 			// nothing carried or worn and full stats, as a new MEMORY holds them; saved at once.

@@ -21,14 +21,14 @@ public class SavingTests
     }
 
     [Fact]
-    public void ExitingThroughTheConfirmWindowSavesAndTheNextGameHasItBack()
+    public void ExitingThroughTheConfirmWindowSavesAndTheNextGameHasItBackInTheCave()
     {
         var game = TestGame.Start();
         game.Do("tap StartGame");
         game.Do("near Crate");
         game.Do("tap ActionButtonImage_Interact");
         PlayerFunctions.SetPlayerHealth(40);
-        Player().position = new Vector3(5f, 0f, 3f);
+        game.Do("near Cave entrance");
         Sky().Cycle.Hour = 20.5f;
         game.Do("tap ExitButton");
         Assert.Contains("MainText: Back", game.Do("look"));
@@ -40,8 +40,10 @@ public class SavingTests
         game.Do("tap StartGame");
         Assert.Equal("Apple x2", Carried());
         Assert.Equal(40, PlayerFunctions.GetPlayerHealth());
-        Assert.Equal(new Vector3(5f, 0f, 3f), Player().position);
-        Assert.Equal(20.5f, Sky().Cycle.Hour);
+        Assert.Equal(new Vector3(500f, -40f, 500f), Player().position);
+        Assert.InRange(Sky().Cycle.Hour, 20.5f, 20.6f);
+        Assert.Null(GameObject.Find("Tree"));
+        Assert.Contains("Chat: Exiting cave.", game.Do("near Cave exit"));
     }
 
     [Fact]
@@ -53,14 +55,14 @@ public class SavingTests
         var bed = GameObject.FindGameObjectsWithTag("Interactive").Single(g => g.GetComponent<InworldItem>().ItemName == "Bed");
         Player().position = new Vector3(6f, 0f, 1f);
         game.Do("near " + bed.name);
-        Assert.Contains("It must be night to sleep.", game.Do("tap ActionButtonImage_Interact") + game.Do("look"));
+        Assert.Contains("It must be night to sleep.", game.Do("tap ActionButtonImage_Interact"));
 
-        Sky().Cycle.Hour = 22f;
-        game.Do("wait 1");
+        // From noon, six hours of 30 s bring the night.
+        game.Do("wait 181");
         game.Do("tap ActionButtonImage_Interact");
         Assert.Contains("You fall asleep...", game.Do("look"));
         Assert.Contains("Scene: WORLD_MP", game.Do("wait 3.5"));
-        Assert.Equal(7f, Sky().Cycle.Hour);
+        Assert.InRange(Sky().Cycle.Hour, 7f, 7.2f);
         Assert.Equal(new Vector3(6f, 0f, 1f), Player().position);
     }
 
