@@ -39,6 +39,7 @@ public class OnlineTests
         Assert.Equal(1, PhotonNetwork.room.CustomProperties["PlayersStartCount"]);
         Assert.Equal(1, PhotonNetwork.room.CustomProperties["PlayersLeftCount"]);
         Assert.Equal("Players remaining: 1", Shown("PlayersLeftText"));
+        Assert.StartsWith("Time remaining: ", Shown("TimeLeft"));
         Assert.NotNull(GameObject.Find("CanvasMP"));
         Assert.Equal("Player" + GameObject.FindWithTag("Player").GetComponent<PhotonView>().viewID, GameObject.FindWithTag("Player").name);
     }
@@ -55,6 +56,18 @@ public class OnlineTests
         game.Do("tap SendChatButton");
         Assert.DoesNotContain("again", Shown("ChatText"));
         Assert.Contains("You typed too fast", Shown("ChatText"));
+    }
+
+    [Fact]
+    public void AnotherPlayersChatLineShowsInTheChat()
+    {
+        var game = Lobby(out var playerName);
+        var rival = PhotonGameServer.JoinOther("Rival", new Hashtable { { "PlayerGender", "female" }, { "IsReady", true }, { "IsAlive", true },
+            { "PlayerKills", 0 }, { "DamageDealt", 0 }, { "KilledBy", "Nature" }, { "PositionKilled", -1 } });
+        game.Do("tap ReadyButton");
+        int from = game.Log.Count;
+        PhotonGameServer.RpcFromOther(rival, PhotonView.Get(GameObject.Find("MULTIPLAYER").GetComponent<GameNetworking>()), "c", "Rival: hello");
+        Assert.Contains("Chat: Rival: hello", game.Log.GetRange(from, game.Log.Count - from));
     }
 
     [Fact]

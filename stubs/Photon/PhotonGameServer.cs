@@ -66,6 +66,12 @@ public static class PhotonGameServer
         PhotonNetwork.Send("OnPhotonPlayerDisconnected", other);
     }
 
+    // That client's RPC on a view reaches this client, as the sender.
+    public static void RpcFromOther(PhotonPlayer other, PhotonView view, string methodName, params object[] parameters)
+    {
+        view.Execute(methodName, parameters, other);
+    }
+
     internal static void Reset()
     {
         rooms.Clear();

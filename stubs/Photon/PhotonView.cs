@@ -39,8 +39,9 @@ public class PhotonView : Photon.MonoBehaviour
         if (PhotonNetwork.room != null && targetPlayer == PhotonNetwork.player) Execute(methodName, parameters);
     }
 
-    // Calls the [PunRPC] methods of that name on this object's behaviours, adding the message info where the last parameter takes it.
-    void Execute(string methodName, object[] parameters)
+    // Calls the [PunRPC] methods of that name on this object's behaviours, adding the message info (from the sender, this
+    // client by default) where the last parameter takes it.
+    internal void Execute(string methodName, object[] parameters, PhotonPlayer sender = null)
     {
         bool found = false;
         foreach (UnityEngine.MonoBehaviour behaviour in GetComponents<UnityEngine.MonoBehaviour>())
@@ -56,7 +57,7 @@ public class PhotonView : Photon.MonoBehaviour
                     {
                         args = new object[parameters.Length + 1];
                         parameters.CopyTo(args, 0);
-                        args[parameters.Length] = new PhotonMessageInfo(PhotonNetwork.player);
+                        args[parameters.Length] = new PhotonMessageInfo(sender ?? PhotonNetwork.player);
                     }
                     if (args.Length != wanted.Length) continue;
                     method.Invoke(behaviour, BindingFlags.DoNotWrapExceptions, null, args, null);
