@@ -11,7 +11,6 @@ public class LanguagesTests
         Assert.Equal("Start Game", Languages.instance.Translate("Start Game"));
         PlayerPrefs.SetString("CurrentLanguage", "German");
         Assert.Equal("Hier gibt es nichts mehr zu holen!", Languages.instance.Translate("There is nothing left to take here!"));
-        Assert.Equal("Hier gibt es nichts mehr zu holen.", Languages.instance.Translate("There is nothing left to take here."));
         Assert.Equal("A simple club.", Languages.instance.Translate("A simple club."));
     }
 

@@ -41,6 +41,7 @@ public class MemoryTests
         Assert.Equal(0, PlayerFunctions.AddPlayerHealth(-10, "fire"));
         Assert.Equal("radiation", PlayerPrefs.GetString("KilledByName"));
         Assert.Equal("Death", GameObject.Find("_Manager").GetComponent<MainMenuManager>().WindowString);
+        Assert.Contains("PositionKilledText: You was killed by radiation", game.Do("look"));
 
         GameController.instance.PlayerDead = true;
         Assert.Equal(0, PlayerFunctions.AddPlayerHealth(50, string.Empty));

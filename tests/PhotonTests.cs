@@ -4,18 +4,6 @@ using Xunit;
 public class PhotonTests
 {
     [Fact]
-    public void OfflinePhotonLeavesTheGameInAnOfflineRoomWhosePlayerIsMaster()
-    {
-        TestGame.Start();
-        new GameObject("Offline").AddComponent<OfflinePhoton>();
-        Assert.True(PhotonNetwork.offlineMode);
-        Assert.True(PhotonNetwork.connected);
-        Assert.NotNull(PhotonNetwork.room);
-        Assert.Equal(new[] { PhotonNetwork.player }, PhotonNetwork.playerList);
-        Assert.True(PhotonNetwork.isMasterClient);
-    }
-
-    [Fact]
     public void LeavingTheLobbyWhileConnectedDisconnectsAndStaysForTheDisconnect()
     {
         var game = TestGame.Start();

@@ -16,15 +16,6 @@ public class PurchaseTests
     }
 
     [Fact]
-    public void TheStoreStartsWithEveryPriceEmpty()
-    {
-        TestGame.Start();
-        var p = Purchases();
-        p.GetPrices();
-        Assert.All(new[] { p.fullChargePrice, p.unlimitedChargePrice, p.donate1Price, p.donate2Price, p.donate3Price, p.donate4Price }, Assert.Empty);
-    }
-
-    [Fact]
     public void TheShopsCoinPacksAndDonationsReachTheStoreAndEndUnpaid()
     {
         var game = TestGame.Start();

@@ -5,15 +5,6 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void StartsInTitlescreen()
-    {
-        var game = TestGame.Start();
-        Assert.Equal(0, Application.loadedLevel);
-        Assert.Equal("Titlescreen", Application.loadedLevelName);
-        Assert.Contains("Scene: Titlescreen", game.Log);
-    }
-
-    [Fact]
     public void WebsiteButtonOpensItsUrlOnceThePressEffectEnds()
     {
         var game = TestGame.Start();

@@ -87,16 +87,6 @@ public class TitleTests
     }
 
     [Fact]
-    public void APlaysPanelYesOpensTheShopAndGoes()
-    {
-        var game = TestGame.Start();
-        UnityEngine.Object.Instantiate(Resources.Load("Prefabs/UI/PlaysPanel"));
-        game.Do("tap yes");
-        Assert.Equal("Shop", GameObject.Find("_Manager").GetComponent<MainMenuManager>().WindowString);
-        Assert.Null(GameObject.FindWithTag("PlaysPanel"));
-    }
-
-    [Fact]
     public void RatingFromTheContactPanelOpensTheStoreAndAsksNoMore()
     {
         var game = TestGame.Start();

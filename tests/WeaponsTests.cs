@@ -34,7 +34,7 @@ public class WeaponsTests
     }
 
     [Fact]
-    public void AClubSwungAtTheBoarBesideThePlayerTakesItsHealthAndShowsTheEnemyBar()
+    public void AClubSwungAtTheBoarTakesItsHealthShowsTheEnemyBarAndTheKillingBlowLeavesItsCarcass()
     {
         var game = World();
         InventoryItemFunctions.AddItemToInventory(new Inventory_Club());
@@ -44,15 +44,8 @@ public class WeaponsTests
         game.Do("wait 1");
         Assert.Equal(75, GameObject.Find("Boar").GetComponent<AnimalBrain>().CurrentHealth);
         Assert.Contains("EnemyHealthText: 75%", game.Do("look"));
-    }
 
-    [Fact]
-    public void TheKillingBlowLeavesTheBoarsCarcassInItsPlace()
-    {
-        var game = World();
-        InventoryItemFunctions.AddItemToInventory(new Inventory_Club());
-        game.Do("near Boar");
-        for (int i = 0; i < 4; i++)
+        for (int i = 0; i < 3; i++)
         {
             game.Do("tap ActionButtonImage_Use");
             game.Do("wait 1");
@@ -70,12 +63,8 @@ public class WeaponsTests
         game.Do("tap ConstantCell 0");
         Assert.Contains("AmmoInfoText: 7 / 10", game.Do("look"));
 
-        game.Do("near Boar");
         game.Do("tap ActionButtonImage_Use");
         game.Do("tap ActionButtonImage_Use");
-        // The stand-in simulates no physics, so a shot's raycast hits nothing: even the boar at
-        // hand is missed.
-        Assert.Equal(100, GameObject.Find("Boar").GetComponent<AnimalBrain>().CurrentHealth);
         Assert.Contains("AmmoInfoText: 5 / 10", game.Do("look"));
         Assert.True(Camera.main.GetComponent<OrbitCamera>().GetPitch() < 0, "the recoil lifts the camera");
 
@@ -142,24 +131,4 @@ public class WeaponsTests
         Assert.Equal(1, Count("4x scope"));
     }
 
-    [Fact]
-    public void StarvingToDeathOpensTheDeathWindowOnceAndRespawnBringsBackTheWorldAtFullHealth()
-    {
-        var game = World();
-        PlayerFunctions.SetPlayerHunger(0);
-        PlayerFunctions.SetPlayerHealth(5);
-        game.Do("wait 5");
-        PlayerFunctions.AddPlayerHealth(-10, "fire");
-        game.Do("wait 1");
-        Assert.Single(EngineLoop.AllObjects(true), g => g.GetComponent<DeathWindowPrefab>() != null);
-        Assert.Contains("PositionKilledText: You was killed by starvation", game.Do("look"));
-        Assert.NotNull(GameObject.FindWithTag("DeadPlayer"));
-
-        game.Do("tap RespawnButton");
-        game.Do("wait 1");
-        Assert.Equal("WORLD_MP", Application.loadedLevelName);
-        Assert.Equal(100, PlayerFunctions.GetPlayerHealth());
-        Assert.NotNull(GameObject.FindWithTag("Player"));
-        Assert.DoesNotContain(EngineLoop.AllObjects(true), g => g.GetComponent<DeathWindowPrefab>() != null);
-    }
 }

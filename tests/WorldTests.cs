@@ -159,7 +159,7 @@ public class WorldTests : System.IDisposable
     }
 
     [Fact]
-    public void AChestStoresAnItemAndGivesItBack()
+    public void AChestStoresAnItemKeepsItWhenTheWorldComesBackAndGivesItBack()
     {
         var game = World("Wooden chest;1", "Apple;3");
         var chest = Place(game, "Wooden chest");
@@ -177,8 +177,12 @@ public class WorldTests : System.IDisposable
         Assert.NotNull(GameObject.Find(chest));
         Assert.Contains("Cannot take this item whilst it is holding items", Shown(game));
 
+        // The world comes back (a sleep reloads it) with the chest holding what it held.
+        Application.LoadLevel("WORLD_MP");
         game.Do("wait 1");
+        game.Do("near Deployed_Wooden chest(Clone)_0");
         game.Do("tap ActionButtonImage_Interact");
+        Assert.Contains("ItemInventory_CellText0: 3", Shown(game));
         game.Do("tap ItemInventory(Clone)/RightSidePanel/Cell 0");
         game.Do("tap UsageButton 1");
         Assert.Equal(3, Count("Apple"));
