@@ -22,6 +22,13 @@ public class OnlineTests
         return game;
     }
 
+    // A second player, another client's, in this client's room.
+    static PhotonPlayer Rival(bool ready)
+    {
+        return PhotonGameServer.JoinOther("Rival", new Hashtable { { "PlayerGender", "female" }, { "IsReady", ready }, { "IsAlive", true },
+            { "PlayerKills", 0 }, { "DamageDealt", 0 }, { "KilledBy", "Nature" }, { "PositionKilled", -1 } });
+    }
+
     [Fact]
     public void StartingMultiplayerMakesARoomAndReadyingUpStartsTheRoundOnline()
     {
@@ -61,9 +68,8 @@ public class OnlineTests
     [Fact]
     public void AnotherPlayersChatLineShowsInTheChat()
     {
-        var game = Lobby(out var playerName);
-        var rival = PhotonGameServer.JoinOther("Rival", new Hashtable { { "PlayerGender", "female" }, { "IsReady", true }, { "IsAlive", true },
-            { "PlayerKills", 0 }, { "DamageDealt", 0 }, { "KilledBy", "Nature" }, { "PositionKilled", -1 } });
+        var game = Lobby(out _);
+        var rival = Rival(true);
         game.Do("tap ReadyButton");
         int from = game.Log.Count;
         PhotonGameServer.RpcFromOther(rival, PhotonView.Get(GameObject.Find("MULTIPLAYER").GetComponent<GameNetworking>()), "c", "Rival: hello");
@@ -74,8 +80,7 @@ public class OnlineTests
     public void TheRoundWaitsForEveryPlayerAndTheLastOneAliveWinsWithTheRanking()
     {
         var game = Lobby(out var playerName);
-        var rival = PhotonGameServer.JoinOther("Rival", new Hashtable { { "PlayerGender", "female" }, { "IsReady", false }, { "IsAlive", true },
-            { "PlayerKills", 0 }, { "DamageDealt", 0 }, { "KilledBy", "Nature" }, { "PositionKilled", -1 } });
+        var rival = Rival(false);
         game.Do("tap ReadyButton");
         Assert.Equal("LOBBY", Application.loadedLevelName);
         rival.SetCustomProperties(new Hashtable { { "IsReady", true } });
