@@ -22,8 +22,9 @@ public class SinglePlayerSaving : MonoBehaviour {
 			CaveTeleporter entrance = GameObject.Find("Cave entrance").GetComponent<CaveTeleporter>();
 			entrance.CaveParent.SetActive(true);
 			entrance.WorldParent.SetActive(false);
-			GameObject.Find("CAVE RADIATION").GetComponent<CaveRadiation>().CamLight.SetActive(true);
-			GameObject.Find("CAVE RADIATION").GetComponent<CaveRadiation>().nextRadiationTick = Time.time + 9f;
+			CaveRadiation caveRadiation = GameObject.Find("CAVE RADIATION").GetComponent<CaveRadiation>();
+			caveRadiation.CamLight.SetActive(true);
+			caveRadiation.nextRadiationTick = Time.time + 9f;
 			GameObject.Find("_PlayerManager").GetComponent<Player>().IsInRadiation = true;
 			GameObject.Find("EffectsSoundManager").GetComponent<AmbienceSoundManager>().isInCave = true;
 		}
