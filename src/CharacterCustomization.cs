@@ -506,6 +506,9 @@ public class CharacterCustomization : MonoBehaviour {
 			int maskID = int.Parse(parsedString[0]);
 			int shirtID = int.Parse(parsedString[1]);
 			int pantsID = int.Parse(parsedString[2]);
+			CurrentMaskWorn = maskID;
+			CurrentShirtWorn = shirtID;
+			CurrentPantsWorn = pantsID;
 			
 			//Enable items in array
 			if(MaleMasks[maskID] != null){
@@ -557,6 +560,9 @@ public class CharacterCustomization : MonoBehaviour {
 			int maskID = int.Parse(parsedString[0]);
 			int shirtID = int.Parse(parsedString[1]);
 			int pantsID = int.Parse(parsedString[2]);
+			CurrentMaskWorn = maskID;
+			CurrentShirtWorn = shirtID;
+			CurrentPantsWorn = pantsID;
 			
 			//Enable items in array
 			if(FemaleMasks[maskID] != null){

@@ -19,6 +19,10 @@ public class CheckboxEffect : MonoBehaviour {
 		} else	{
             tick.SetActive(false);
         }
+		// A stored -1 is an unticked box, which mutes the audio as unticking does.
+		if( isTicked == -1 ){
+            audioListener.enabled = false;
+		}
     }
 
 	void Update () {

@@ -161,7 +161,6 @@ public class CraftingItemDetailsPrefab : MonoBehaviour
             if (timeToCraft > 0)
             {
                 //show icon
-                timeToCraft = (timeToCraft - (100 / timeToCraft)) + 1;
                 //dont go below 1
                 if (timeToCraft < 1)
                 {

@@ -30,6 +30,8 @@ public class CustomizeCharacterToggle : MonoBehaviour {
 			isShowingCustomization = true;
 			ClothingCustomizer.SetActive(true);
 			CharacterCustomization customizeScript =  GameObject.Find("Customization").GetComponent<CharacterCustomization>();
+			// Editing starts from the saved outfit, so a save keeps the slots left untouched.
+			customizeScript.LoadClothing();
 			customizeScript.BuyMaskHolder.SetActive(false);
 			customizeScript.BuyShirtHolder.SetActive(false);
 			customizeScript.BuyPantsHolder.SetActive(false);

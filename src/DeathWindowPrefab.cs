@@ -82,7 +82,8 @@ public class DeathWindowPrefab : MonoBehaviour {
 					
 					GameObject.Find("KilledPlayersText").GetComponent<GUIText>().text = "You killed " + playerKills.ToString() + " players, dealing " + damageDealt.ToString() + " damage.";
 					GameObject.Find("SurvivedTimeText").GetComponent<GUIText>().text = "You survived " + TimeFunctions.GetMinsAndSecsFromSecs(Int)  + ".";
-					GameObject.Find("KilledByText").GetComponent<GUIText>().text = string.Empty;
+					GameObject.Find("PositionKilledText").GetComponent<GUIText>().text = "You came " + strPositionAsWord + "!";
+					GameObject.Find("KilledByText").GetComponent<GUIText>().text = "You was killed by " + PlayerPrefs.GetString("KilledByName");
 				}
 				
 				PlayerPrefs.SetInt("GameWasPlayed",1);

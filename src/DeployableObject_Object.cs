@@ -38,6 +38,8 @@ public class DeployableObject_Object : MonoBehaviour
 
     public bool MustBeInWater;
 
+    private int blockingColliders;
+
     private void Start()
     {
         _transform = base.transform;
@@ -50,6 +52,7 @@ public class DeployableObject_Object : MonoBehaviour
         // in water ignore triggers, because LateUpdate sets their state instead.
         if (!MustBeInWater && _collider.name != "PlayerHitCollider" && _collider.name != "WorldFloor" && _collider.name != "PlayerTagController" && _collider.name != "Landscape" && _collider.name != "FoundationWallBox" && _collider.tag != "BuildingFoundation" && _collider.name != "Landscape" && _collider.name != "FoundationWallBox" && _collider.tag != "BuildingWood")
         {
+            blockingColliders++;
             isPlacable = false;
             if (GetComponent<Renderer>() != null)
             {
@@ -71,10 +74,11 @@ public class DeployableObject_Object : MonoBehaviour
 
     private void OnTriggerExit(Collider _collider)
     {
-        // This uses the same filter as OnTriggerEnter, so leaving any one blocking collider makes
-        // the preview placeable again, even if it still overlaps another.
-        if (!MustBeInWater && _collider.name != "PlayerHitCollider" && _collider.name != "WorldFloor" && _collider.name != "PlayerTagController" && _collider.name != "Landscape" && _collider.name != "FoundationWallBox" && _collider.tag != "BuildingFoundation" && _collider.name != "Landscape" && _collider.name != "FoundationWallBox" && _collider.tag != "BuildingWood")
+        // This uses the same filter as OnTriggerEnter; the preview is placeable again once it has
+        // left every blocking collider it entered.
+        if (!MustBeInWater && _collider.name != "PlayerHitCollider" && _collider.name != "WorldFloor" && _collider.name != "PlayerTagController" && _collider.name != "Landscape" && _collider.name != "FoundationWallBox" && _collider.tag != "BuildingFoundation" && _collider.name != "Landscape" && _collider.name != "FoundationWallBox" && _collider.tag != "BuildingWood" && --blockingColliders <= 0)
         {
+            blockingColliders = 0;
             isPlacable = true;
             if (GetComponent<Renderer>() != null)
             {

@@ -19,7 +19,7 @@ public class FogSetting : MonoBehaviour
 
 		void Start ()
     {
-        DoCheckboxes(ClientMemory.GetString("FogSetting")); 
+        ChangeSetting(ClientMemory.GetString("FogSetting")); 
     }
 
     /// <summary>

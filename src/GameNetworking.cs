@@ -185,7 +185,7 @@ public class GameNetworking : MonoBehaviour {
             GameObject.Find("LMS_STATS").GetComponent<LmsStats>().ChangeRankOfPlayer(_player.ID, newPlayersLeft + 1);
         }
 
-        if((int)PhotonNetwork.room.CustomProperties["PlayersLeftCount"] < 1) {
+        if(PhotonNetwork.room.CustomProperties["PlayersLeftCount"]!=null && (int)PhotonNetwork.room.CustomProperties["PlayersLeftCount"] < 1) {
             return;
         }
 

@@ -26,7 +26,7 @@ public class Inventory_Ammo : Inventory_Item
         ItemAmmoType = InventoryAmmoType.Bullet;
         ItemCraftable = true;
         AmountCrafted = 10;
-        CraftingTabType = "Weaponary";
+        CraftingTabType = "Weaponry";
         Inventory_Coal inventory_Coal = new Inventory_Coal();
         inventory_Coal.ItemAmount = 10;
         Inventory_SteelIngot inventory_SteelIngot = new Inventory_SteelIngot();

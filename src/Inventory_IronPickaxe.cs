@@ -79,9 +79,7 @@ public class Inventory_IronPickaxe : Inventory_Item
 		
 		ItemsNeededToCraft.Add(tempItem2);
 		
-		// This positive value replaces nothing set earlier; every other tool shown uses a negative
-		// stamina cost.
-		fireStaminaCost = 10;
+		fireStaminaCost = -10;
 	}
 	
 	public override void setAnimParam()

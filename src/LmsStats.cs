@@ -67,6 +67,7 @@ public class LmsStats : MonoBehaviour {
         PlayerNames.Clear();
         PlayerDamageDealt.Clear();
         PlayerKills.Clear();
+        PlayerKilledRank.Clear();
 
         GetData();
     }

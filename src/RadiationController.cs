@@ -69,6 +69,7 @@ public class RadiationController : MonoBehaviour {
             RenderSettings.fogColor = noFogColor;
             RenderSettings.fogStartDistance = noFogStart;
             RenderSettings.fogEndDistance = noFogEnd;
+            SoundNumber = 0;
 
             camSource.clip = dayAmbient;
             if(!camSource.isPlaying) {
@@ -79,6 +80,7 @@ public class RadiationController : MonoBehaviour {
             RenderSettings.fogColor = fullFogColor;
             RenderSettings.fogStartDistance = fullFogStart;
             RenderSettings.fogEndDistance = fullFogEnd;
+            SoundNumber = 7;
 
         }
         else {
@@ -106,7 +108,9 @@ public class RadiationController : MonoBehaviour {
             RenderSettings.fogEndDistance = Mathf.Lerp(fullFogEnd, noFogEnd, thisCamFogDistance / transitionSize);
 
             SoundNumber = 7 - Mathf.Clamp(Mathf.CeilToInt(thisCamFogDistance * 1.66667f / (transitionSize * 0.125f)) - 1, 0, 7);
-            camSource.clip = RadiationSounds[SoundNumber];
+            if(SoundNumber>=5) {
+                camSource.clip = RadiationSounds[SoundNumber];
+            }
             camSource.volume = 0.2f;
             if(SoundNumber<5) {
                 camSource.clip = dayAmbient;
@@ -127,7 +131,7 @@ public class RadiationController : MonoBehaviour {
 
 
         if(TimeLeftText!=null) {
-            int minsLeft = ((int)(TimeToShrink - currentShrinkTime) / 60);
+            int minsLeft = Mathf.Max(0, (int)(TimeToShrink - currentShrinkTime) / 60);
             TimeLeftText.text = "Time remaining: " + minsLeft.ToString() + " mins";
 
         }

@@ -66,14 +66,14 @@ public class SmithingProgressPrefab : MonoBehaviour {
 	public void TakeSmithedItemsToInventory()
 	{
 		
-		// Multi-output recipes scale the stack, e.g. 2 crafts of a 10-per-craft item give 20.
-		if(currentSmithingItem.AmountCrafted > 1) // For arrows and bolts
-		{
-			currentSmithingItem.ItemAmount = currentSmithingItem.AmountCrafted * currentSmithingItem.ItemAmount;	
-		}
-		
 		if(InventoryItemFunctions.CheckIfInventoryItemCanBeAddedToPlayerInventory(currentSmithingItem))
 		{
+			// Multi-output recipes scale the stack, e.g. 2 crafts of a 10-per-craft item give 20.
+			if(currentSmithingItem.AmountCrafted > 1) // For arrows and bolts
+			{
+				currentSmithingItem.ItemAmount = currentSmithingItem.AmountCrafted * currentSmithingItem.ItemAmount;	
+			}
+			
 			System.Collections.Generic.List<Inventory_Item> addItem = InventoryItemFunctions.AddItemToInventory(currentSmithingItem, true);
 			if(addItem != null)
 			{
@@ -154,7 +154,11 @@ public class SmithingProgressPrefab : MonoBehaviour {
 	void Update()
 	{
 		
-		// Runs every frame even after finishing, so timeLeft and the bar can go negative.
+		// A finished smith has no time left to show.
+		if(finishedSmithing)
+		{
+			return;
+		}
 		int timeLeft = ClientMemory.GetInt("SmithingFinishTime") - TimeFunctions.GetUnixTimestamp();
 		ItemTimeLeftTextObject.GetComponent<GUIText>().text = TimeFunctions.GetMinsAndSecsFromSecs(timeLeft);
 

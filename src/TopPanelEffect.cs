@@ -149,8 +149,8 @@ public class TopPanelEffect : MonoBehaviour {
 				{
 					pos = cachedTransform.localPosition;
 				}
-		        // Moving up past VisibleY snaps there and stops. The hidden check reads world y
-		        // even when useLocalPos is set.
+		        // Moving up past VisibleY snaps there and stops; moving down past HiddenY snaps
+		        // there and stops.
 		        if (pos.y > VisibleY)
 		        {
 					if(useLocalPos)
@@ -163,7 +163,7 @@ public class TopPanelEffect : MonoBehaviour {
 					}
 		            isSliding = false;
 		        }
-		        else if (cachedTransform.position.y < HiddenY)
+		        else if (pos.y < HiddenY)
 		        {
 					if(useLocalPos)
 					{

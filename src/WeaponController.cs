@@ -848,7 +848,7 @@ public class WeaponController : MonoBehaviour {
 			gunManager.SetGunAmmo (currentItem.ItemName, currentItem.MaxAmmoPerClip);
             InventoryItemFunctions.DeductAnItem (InventoryItemFunctions.CheckForFirstItemByItemAmmoType (Inventory_Item.InventoryAmmoType.Bullet).ItemName, currentGunNeedsAmmoToReload);
         } else {
-            gunManager.SetGunAmmo (currentItem.ItemName, firstItemInInventoryToUseBullet);
+            gunManager.SetGunAmmo (currentItem.ItemName, gunManager.FindGun (currentItem.ItemName).CurrentAmmoInClip + firstItemInInventoryToUseBullet);
             InventoryItemFunctions.DeductAnItem (InventoryItemFunctions.CheckForFirstItemByItemAmmoType (Inventory_Item.InventoryAmmoType.Bullet).ItemName, firstItemInInventoryToUseBullet); 
 		}
 
@@ -940,7 +940,8 @@ public class WeaponController : MonoBehaviour {
         }
         else
         {
-            playerController.m_Animator.SetBool(reloadStr, false);
+            playerController.m_Animator.SetBool("AimingRifle", false);
+            playerController.m_Animator.SetBool("AimingPistol", false);
             cam.fieldOfView = 60;
             ScopeChangeHolder.SetActive(true);
 

@@ -44,6 +44,7 @@ public class CraftingTests
         Assert.Contains("CraftQuantityText: 2", details);
         Assert.Contains("RecipeText 0: 6 Fiber", details);
         Assert.Contains("CraftedAmountText: 10", details);
+        Assert.Contains("CraftTimeText: 2 seconds", details);
 
         game.Do("tap CraftItemDetailsButton Craft");
         Assert.Equal(1, Held("Fiber"));

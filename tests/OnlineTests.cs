@@ -100,6 +100,20 @@ public class OnlineTests
     }
 
     [Fact]
+    public void AKilledPlayerSeesTheirPlacingAndTheirKiller()
+    {
+        var game = Lobby(out _);
+        var rival = Rival(true);
+        game.Do("tap ReadyButton");
+        // The rival's client counts the kill in the room, then sends the damage.
+        PhotonNetwork.room.SetCustomProperties(new Hashtable { { "PlayersLeftCount", 1 } });
+        PhotonGameServer.RpcFromOther(rival, GameObject.FindWithTag("Player").GetComponent<PhotonView>(), "DoNetworkDamage", 150);
+        game.Do("wait 0.1");
+        Assert.Equal("You came 2nd!", Shown("PositionKilledText"));
+        Assert.Equal("You was killed by Rival", Shown("KilledByText"));
+    }
+
+    [Fact]
     public void LeavingTheLobbyDisconnectsAndTheNoticeLeadsBackToTheTitle()
     {
         var game = Lobby(out _);

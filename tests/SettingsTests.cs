@@ -32,6 +32,13 @@ public class SettingsTests
         Assert.Equal("On", ClientMemory.GetString("FogSetting"));
         Assert.True(RenderSettings.fog);
 
+        // The stored fog is applied again once the settings open after a restart.
+        game = GameHost.Boot(PlayerPrefs.FilePath);
+        Assert.False(RenderSettings.fog);
+        game.Do("tap StartGame");
+        game.Do("tap SettingsButton");
+        Assert.True(RenderSettings.fog);
+
         // The stored 0.8 draws to 820; a drag past the track's left end gives 0 and 100.
         Assert.Equal(820f, Camera.main.farClipPlane, 1);
         game.Do("drag Slider_DrawDistance -600");

@@ -21,6 +21,13 @@ public class TitleTests
         Assert.Null(GameObject.Find("Male"));
         Assert.NotNull(GameObject.Find("FemaleShirt"));
         Assert.Null(GameObject.Find("FemaleArms"));
+
+        // Changing only the pants on the next start keeps the saved shirt.
+        game = GameHost.Boot(PlayerPrefs.FilePath);
+        game.Do("tap ClothesIcon");
+        game.Do("tap PantsRight");
+        game.Do("tap SaveButton");
+        Assert.Equal("0,1,1", PlayerPrefs.GetString("FemaleOutfit"));
     }
 
     [Fact]

@@ -76,6 +76,16 @@ public class WeaponsTests
         Assert.Null(InventoryItemFunctions.AddItemToInventory(new Inventory_Pistol(), true));
         Assert.Contains("You already have this gun.", game.Do("look"));
         Assert.Equal(1, Count("Pistol"));
+
+        // With fewer spare rounds than the clip lacks, the reload adds them to what it holds.
+        for (int i = 0; i < 7; i++) game.Do("tap ActionButtonImage_Use");
+        game.Do("tap ReloadButtonImage");
+        game.Do("wait 3");
+        game.Do("tap ActionButtonImage_Use");
+        game.Do("tap ActionButtonImage_Use");
+        Assert.Contains("AmmoInfoText: 5 / 1", game.Do("look"));
+        game.Do("tap ReloadButtonImage");
+        Assert.Contains("AmmoInfoText: 6 / 0", game.Do("look"));
     }
 
     [Fact]
