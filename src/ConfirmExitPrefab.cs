@@ -11,9 +11,9 @@ public class ConfirmExitPrefab : MonoBehaviour
         GameObject.Find("OverlapConfirmButton").GetComponentInChildren<GUIText>().text = Languages.instance.Translate("Yes");
         GameObject.Find("OverlapDeclineButton").GetComponentInChildren<GUIText>().text = Languages.instance.Translate("No");
 
-        // Scene 0 is treated as the main menu, so the prompt offers leaving the game; any later
-        // scene offers a return to the menu instead.
-        if (Application.loadedLevel < 1)
+        // Scenes 0 to 2 are treated as menu scenes, as the exit action does, so the prompt offers
+        // leaving the game; any later scene offers a return to the menu instead.
+        if (Application.loadedLevel < 3)
         {
             windowMainText.text = Languages.instance.Translate("Exit Game");
             windowText.text = Languages.instance.Translate("Are you sure you would like to exit the game") + "?";

@@ -142,8 +142,12 @@ public class CraftingProgressPrefab : MonoBehaviour {
 	}
 	
 	private void Update () {
-		// Runs every frame even after finishing, recomputing from the stored finish time rather
-		// than counting down locally, so the display stays right across scene reloads.
+		// A finished craft has no time left to show.
+		if (finishedCrafting) {
+			return;
+		}
+		// Runs every frame until finishing, recomputing from the stored finish time rather than
+		// counting down locally, so the display stays right across scene reloads.
 		int secondsLeft = ClientMemory.GetInt("CraftingFinishTime") - TimeFunctions.GetUnixTimestamp();
 		ItemTimeLeftTextObject.GetComponent<GUIText>().text = TimeFunctions.GetMinsAndSecsFromSecs(secondsLeft).ToString();
 		float healthPercentage = (float)secondsLeft / (float)ClientMemory.GetInt("CraftingTotalTime");

@@ -116,24 +116,20 @@ public class ItemDetailsPrefab : MonoBehaviour
         if (currentPanel == "InventoryPanel")
         {
             //Usage
-            if(!UsageButtons[1].activeInHierarchy)
+            // With a container panel open the choices are Drop/Store, otherwise Move/Drop.
+            if(GameObject.FindWithTag("ItemInventoryPanel") != null)
             {
-                // Labels are only set while button 1 is hidden. With a container panel open the
-                // choices are Drop/Store, otherwise Move/Drop.
-                if(GameObject.FindWithTag("ItemInventoryPanel") != null)
-                {
-                    UsageButtons[0].SetActive(true);
-                    UsageButtons[0].GetComponentInChildren<GUIText>().text = "Drop";
-                    UsageButtons[1].SetActive(true);
-                    UsageButtons[1].GetComponentInChildren<GUIText>().text = "Store";
-                }
-                else
-                {
-                    UsageButtons[0].SetActive(true);
-                    UsageButtons[0].GetComponentInChildren<GUIText>().text = "Move";
-                    UsageButtons[1].SetActive(true);
-                    UsageButtons[1].GetComponentInChildren<GUIText>().text = "Drop";
-                }
+                UsageButtons[0].SetActive(true);
+                UsageButtons[0].GetComponentInChildren<GUIText>().text = "Drop";
+                UsageButtons[1].SetActive(true);
+                UsageButtons[1].GetComponentInChildren<GUIText>().text = "Store";
+            }
+            else
+            {
+                UsageButtons[0].SetActive(true);
+                UsageButtons[0].GetComponentInChildren<GUIText>().text = "Move";
+                UsageButtons[1].SetActive(true);
+                UsageButtons[1].GetComponentInChildren<GUIText>().text = "Drop";
             }
 
             //Wear

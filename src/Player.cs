@@ -7,6 +7,7 @@ public class Player : MonoBehaviour {
     private float nextRadiationTick = 0;
     
     private float nextHealthDeductTick = 0;
+    private float nextHealthRegenTick = 0;
 
     private Transform playerTransform;
 
@@ -112,9 +113,9 @@ public class Player : MonoBehaviour {
             // regen health
             else
             {
-                if (Time.time > nextHealthDeductTick)
+                if (Time.time > nextHealthRegenTick)
                 {
-                    nextHealthDeductTick = Time.time + 5;
+                    nextHealthRegenTick = Time.time + 5;
 
                     PlayerFunctions.AddPlayerHealth(2, string.Empty);
                 }

@@ -161,6 +161,12 @@ public class PlayerHitColliderInteractionController : MonoBehaviour {
 
         InteractiveItemIsSelected = false;
 
+        // As for highlighting and activation, an InworldItem on the root stands for its collider.
+        if (currentCollidingObject.GetComponent<InworldItem>() == null)
+        {
+            currentCollidingObject = currentCollidingObject.transform.root.gameObject;
+        }
+
         Inventory_Item selectedItemClass = InventoryItemList.getItemClass(currentCollidingObject.GetComponent<InworldItem>().ItemName);
 
         GameObject finalToActObj = null;

@@ -30,9 +30,14 @@ public class Rock : MonoBehaviour {
 	
 	public void UseObject()
 	{
-		// The sound plays on every use, even when the obsidian check refuses or no branch matches
-		// the type string.
+		// The sound plays on every use, even when the rock is used up, the obsidian check refuses
+		// or no branch matches the type string.
 		soundClip.Play ();
+		if (this.amountItems < 1)
+		{
+			ChatFunctions.AddChatMessage ("game", Languages.instance.Translate ("There is nothing left to take here."));
+			return;
+		}
 		if (this.typeOfResource == "any")
 		{
 			// Values run 0..99, so above 80 means two stones 19% of the time.
@@ -163,7 +168,7 @@ public class Rock : MonoBehaviour {
 			
 		}
 		
-		// This only prints a message; nothing here blocks further uses.
+		// The last pickup says so; further uses are refused at the top.
 		if (this.amountItems < 1)
 		{
 			ChatFunctions.AddChatMessage ("game", Languages.instance.Translate ("There is nothing left to take here."));

@@ -20,10 +20,10 @@ public class Scaler : MonoBehaviour {
 		int sWidth = Screen.width;
 		
 		//Screen Ratio:
-		int sRatio = sWidth/2 / (sHeight/2);
+		float sRatio = (float)sWidth / sHeight;
 		
 		//Desired size for the texture
-		int tRatio  = tHeight/tWidth/2;
+		float tRatio  = (float)tHeight/tWidth;
 	
 		
 		int newWidth;
@@ -34,14 +34,14 @@ public class Scaler : MonoBehaviour {
 		if(tRatio <= sRatio) {
 			// Screen is wider than the texture, fill the screen with the little fella.
 			newHeight = sHeight;
-			newWidth = sHeight * tRatio;
+			newWidth = (int)(sHeight * tRatio);
 	
 		}
 		else
 		{
 			// Texture is wider than the screen, fit the screen height with the biggest texture with proper aspect ratio.
 			newWidth = sWidth;
-			newHeight = newWidth/tRatio;
+			newHeight = (int)(newWidth/tRatio);
 			
 		}
 		// This centres the texture horizontally. With sWidth 1920 and newWidth 1440, x = 960 - 720

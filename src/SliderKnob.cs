@@ -64,15 +64,14 @@ public class SliderKnob : MonoBehaviour
 			
 			if(moveVal == -1f)
 			{
-				xMove = trans.position.x - distVal;
+				xMove = -distVal;
 			}
 			else if(moveVal == 1f)
 			{
-				xMove = trans.position.x + distVal;	
+				xMove = distVal;	
 			}
 			
-			// The pixel delta plus the current x is divided by screen width to get a screen
-			// fraction before moving.
+			// The pixel delta is divided by screen width to get a screen fraction before moving.
 			xMove /= Screen.width;
 			
 			

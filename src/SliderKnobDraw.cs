@@ -91,8 +91,7 @@ public class SliderKnobDraw : MonoBehaviour
 
 		
 		
-      	// The value is committed only on release. Volume sliders are read above but never saved
-      	// here.
+      	// The value is committed only on release.
       	if (Input.GetMouseButtonUp(0) && isDragging) 
 		{
           isDragging = false;  
@@ -139,6 +138,10 @@ public class SliderKnobDraw : MonoBehaviour
 					settingsManager.SetDrawDistance(currValue, true);
 				}	
 			}
+			else if(splitName == "AmbienceVolume" || splitName == "SecondaryAmbienceVolume" || splitName == "SFXVolume")
+			{
+				ClientMemory.Set(splitName, currValue);
+			}
 			
 			
       }
@@ -173,14 +176,14 @@ public class SliderKnobDraw : MonoBehaviour
 			
 			if(moveVal == -1f)
 			{
-				xMove = _trans.position.x - distVal;
+				xMove = -distVal;
 			}
 			else if(moveVal == 1f)
 			{
-				xMove = _trans.position.x + distVal;	
+				xMove = distVal;	
 			}
 			
-			// Converts the pixel delta plus the current x to a screen fraction before translating.
+			// Converts the pixel delta to a screen fraction before translating.
 			xMove /= Screen.width;
 			
 			

@@ -144,8 +144,7 @@ public class TopPanelEnemyEffect : MonoBehaviour {
 				{
 					pos = cachedTransform.localPosition;
 				}
-		        // Past VisibleY it snaps and stops. The hidden test reads world y regardless of
-		        // useLocalPos.
+		        // Past VisibleY or below HiddenY it snaps there and stops.
 		        if (pos.y > VisibleY)
 		        {
 					if(useLocalPos)
@@ -158,7 +157,7 @@ public class TopPanelEnemyEffect : MonoBehaviour {
 					}
 		            isSliding = false;
 		        }
-		        else if (cachedTransform.position.y < HiddenY)
+		        else if (pos.y < HiddenY)
 		        {
 					if(useLocalPos)
 					{

@@ -28,6 +28,11 @@ public class Tree : MonoBehaviour {
 	public void UseObject()
 	{
 		soundClip.Play ();
+		if (amountItems < 1)
+		{
+			ChatFunctions.AddChatMessage ("game", Languages.instance.Translate ("There is nothing left to take here!"));
+			return;
+		}
 		int getItem = 50;
 		int rand = Random.Range (0, 100);
 		if (rand <= getItem) 

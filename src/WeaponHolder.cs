@@ -51,6 +51,10 @@ public class WeaponHolder : MonoBehaviour
       
         // locally sets the empty weapon for us to be worn
         CurrentWeaponObject = FindWeaponObjectByName("WORN_" + CurrentWeapon.ItemName);
+        if (CurrentWeaponObject != null)
+        {
+            CurrentWeaponObject.SetActive(true);
+        }
 
         // Sent directly here because WeapWeapon skips names equal to lastWeaponNameWorn, which now
         // holds this name.

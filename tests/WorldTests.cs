@@ -90,6 +90,13 @@ public class WorldTests : System.IDisposable
         game.Do("tap ActionButtonImage_Use");
         game.Do("wait 1");
         Assert.True(Count("Iron ore") > 0);
+
+        // Once the rock says nothing is left, it gives nothing more.
+        for (int i = 0; i < 25 && !game.Log.Exists(l => l.Contains("nothing left to take")); i++) { game.Do("tap ActionButtonImage_Use"); game.Do("wait 1"); }
+        int mined = Count("Iron ore");
+        game.Do("tap ActionButtonImage_Use");
+        game.Do("wait 1");
+        Assert.Equal(mined, Count("Iron ore"));
     }
 
     [Fact]
@@ -161,7 +168,7 @@ public class WorldTests : System.IDisposable
     [Fact]
     public void AChestStoresAnItemKeepsItWhenTheWorldComesBackAndGivesItBack()
     {
-        var game = World("Wooden chest;1", "Apple;3");
+        var game = World("Wooden chest;1", "Apple;3", "Stone;1");
         var chest = Place(game, "Wooden chest");
         game.Do("near " + chest);
         game.Do("tap ActionButtonImage_Interact");
@@ -183,6 +190,10 @@ public class WorldTests : System.IDisposable
         game.Do("near Deployed_Wooden chest(Clone)_0");
         game.Do("tap ActionButtonImage_Interact");
         Assert.Contains("ItemInventory_CellText0: 3", Shown(game));
+        // A player's item viewed after a container's is offered for storing, not taking.
+        game.Do("tap ItemInventory(Clone)/RightSidePanel/Cell 0");
+        game.Do("tap ItemInventory(Clone)/PlayerInventory/LeftSidePanel/Cell 2");
+        Assert.Contains("UsageButtonText1: Store", Shown(game));
         game.Do("tap ItemInventory(Clone)/RightSidePanel/Cell 0");
         game.Do("tap UsageButton 1");
         Assert.Equal(3, Count("Apple"));
@@ -252,7 +263,17 @@ public class WorldTests : System.IDisposable
         var box = foundation.transform.Find("FoundationWallBox").GetComponent<Collider>();
         Assert.True(box.enabled);
 
-        GameObject.Find("Deployable_Wooden wall(Clone)").SendMessage("OnTriggerEnter", box);
+        // Overlapping the tree and the rock, then leaving only the tree, still blocks the wall.
+        var preview = GameObject.Find("Deployable_Wooden wall(Clone)");
+        preview.SendMessage("OnTriggerEnter", GameObject.Find("Tree").GetComponent<Collider>());
+        preview.SendMessage("OnTriggerEnter", GameObject.Find("Rock").GetComponent<Collider>());
+        preview.SendMessage("OnTriggerExit", GameObject.Find("Tree").GetComponent<Collider>());
+        game.Do("tap ActionButtonImage_Use");
+        game.Do("wait 2");
+        Assert.DoesNotContain(EngineLoop.AllObjects(true), g => g.name.StartsWith("Deployed_Wooden wall"));
+        preview.SendMessage("OnTriggerExit", GameObject.Find("Rock").GetComponent<Collider>());
+
+        preview.SendMessage("OnTriggerEnter", box);
         var wall = GameObject.Find(Place(game, "Wooden wall"));
         Assert.Equal(box.transform.position, wall.transform.position);
     }
