@@ -37,7 +37,7 @@ public class AppSettings : MonoBehaviour
         PlayerPrefs.SetString("AppGameName", this.GameName);
         PlayerPrefs.SetString("AppIsFree", "0");
         PlayerPrefs.SetString("AppGameVersion", this.GameVersion);
-        PlayerPrefs.SetString("AppAdsString", this.GameName);
+        PlayerPrefs.SetString("AppAdsString", this.AdsString);
         PlayerPrefs.SetString("AppBundleNumber", this.BundleNumber);
         PlayerPrefs.SetString("AppIsAdmin", this.IsAdmin);
         PlayerPrefs.SetString("AppPublicKey", this.AppPublicKey);

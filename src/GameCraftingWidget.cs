@@ -23,6 +23,11 @@ public class GameCraftingWidget : MonoBehaviour {
 	}
 	
 	void Start () {
+		if (SystemInfo.deviceType != DeviceType.Handheld) {
+			// Non-handheld devices show the keyboard hint; takeText is set once, so Start must run
+			// only once per instance. It is set before a finished job's Take label is built.
+			takeText += " (F)";
+		}
 		// Reads the stored state: 0 means idle, a positive value is a running job's finish time,
 		// and -1 means done but not taken.
 		int finishTime = ClientMemory.GetInt("CraftingFinishTime");
@@ -43,11 +48,6 @@ public class GameCraftingWidget : MonoBehaviour {
 			finishedCrafting = true;
 			ShowWidget(true);
 			FinishedCrafting();
-		}
-		if (SystemInfo.deviceType != DeviceType.Handheld) {
-			// Non-handheld devices show the keyboard hint; takeText is set once, so Start must run
-			// only once per instance.
-			takeText += " (F)";
 		}
 	}
 	

@@ -175,7 +175,12 @@ public class GenderSelectPanelPrefab : Photon.PunBehaviour {
 		
 		ExitGames.Client.Photon.Hashtable expectedPwd; 
 		expectedPwd = new ExitGames.Client.Photon.Hashtable () {{"password", 0}}; 
-		PhotonNetwork.CreateRoom(name, new RoomOptions() {MaxPlayers=25, CustomRoomPropertiesForLobby=new string[]{"password"}, CustomRoomProperties=expectedPwd }, null);
+		PhotonNetwork.CreateRoom(name, new RoomOptions() {MaxPlayers=(byte)MAX_PLAYERS, CustomRoomPropertiesForLobby=new string[]{"password"}, CustomRoomProperties=expectedPwd }, null);
+	}
+	
+	public void OnPhotonCreateRoomFailed()
+	{
+		creatingNewGame = false;
 	}
 	
 	public void OnJoinedRoom()

@@ -7,7 +7,7 @@ public class PlayerTagFollow : MonoBehaviour {
 
     private void Update() {
         if(playerFollowing != null) {
-            transform.position = Camera.main.WorldToScreenPoint(playerFollowing.transform.position) + (Offset / Screen.width);
+            transform.position = Camera.main.WorldToScreenPoint(playerFollowing.transform.position) + Offset;
         }
     }
 

@@ -79,9 +79,8 @@ public class SidePanelEffect : MonoBehaviour {
 				Vector3 pos = cachedTransform.position;
 				if(useLocalPos)
 					pos = cachedTransform.localPosition;
-	            // With the defaults, VisibleX 0.02 is above HiddenX -0.32, so any x below 0.02
-	            // snaps to visible and any x above -0.32 snaps to hidden; almost every position
-	            // stops on the first frame.
+	            // Left passes VisibleX below it and HiddenX above it, so VisibleX must lie left of
+	            // HiddenX; the defaults, with VisibleX above HiddenX, suit Right.
 	            if (pos.x < VisibleX)
 	            {
 					if(useLocalPos)
@@ -104,9 +103,8 @@ public class SidePanelEffect : MonoBehaviour {
 				Vector3 pos = cachedTransform.position;
 				if(useLocalPos)
 					pos = cachedTransform.localPosition;
-	            // Right uses the same comparisons as Left, so its bounds must be set with that in
-	            // mind.
-	            if (pos.x < VisibleX)
+	            // Right slides the other way, so it passes VisibleX above it and HiddenX below it.
+	            if (pos.x > VisibleX)
 	            {
 					if(useLocalPos)
 						cachedTransform.localPosition = new Vector3(VisibleX, cachedTransform.localPosition.y, cachedTransform.localPosition.z);
@@ -114,7 +112,7 @@ public class SidePanelEffect : MonoBehaviour {
 	                	cachedTransform.position = new Vector3(VisibleX, cachedTransform.position.y, cachedTransform.position.z);
 	                isSliding = false;
 	            }
-	            else if (pos.x > HiddenX)
+	            else if (pos.x < HiddenX)
 	            {
 					if(useLocalPos)
 						cachedTransform.localPosition = new Vector3(HiddenX, cachedTransform.localPosition.y, cachedTransform.localPosition.z);

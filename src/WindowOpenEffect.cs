@@ -21,8 +21,7 @@ public class WindowOpenEffect : MonoBehaviour {
 				transform.localScale += (Vector3.one * Time.deltaTime) * shrinkSpeed;
 				if(transform.localScale.x > targetScale)
 				{
-					// Snaps to one on every axis rather than to targetScale.
-					transform.localScale = Vector3.one;
+					transform.localScale = Vector3.one * targetScale;
 					expanding = false;
 				}
 				

@@ -52,10 +52,10 @@ public class WindowSlider : MonoBehaviour {
 			else
 			{
 					transform.localScale += (Vector3.one * Time.deltaTime) * shrinkSpeed;
-				// Opening snaps to one rather than to targetScale.
+				// Opening snaps to targetScale.
 				if(transform.localScale.x > targetScale)
 				{
-					transform.localScale = Vector3.one;
+					transform.localScale = Vector3.one * targetScale;
 					isSliding = false;
 				}
 			}
