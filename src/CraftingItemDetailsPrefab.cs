@@ -161,12 +161,6 @@ public class CraftingItemDetailsPrefab : MonoBehaviour
             if (timeToCraft > 0)
             {
                 //show icon
-                //dont go below 1
-                if (timeToCraft < 1)
-                {
-                    timeToCraft = 1;
-                }
-
                 TimeIcon.SetActive(true);
                 GameObject.Find("CraftTimeText").GetComponent<GUIText>().text = timeToCraft.ToString() + " " + Languages.instance.Translate("seconds");
             }
