@@ -8,10 +8,10 @@ public class ChatFunctions : MonoBehaviour
     {
         // Silently does nothing when no object named ChatPanel is in the scene, so messages sent
         // before the panel exists are lost.
-        GameObject buildCancelButton = GameObject.Find("ChatPanel");
-        if (buildCancelButton != null)
+        GameObject chatPanel = GameObject.Find("ChatPanel");
+        if (chatPanel != null)
         {
-            buildCancelButton.GetComponent<ChatPanelPrefab>().AddChatMessage(_msgType, _msg);
+            chatPanel.GetComponent<ChatPanelPrefab>().AddChatMessage(_msgType, _msg);
         }
     }
 
