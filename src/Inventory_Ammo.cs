@@ -27,14 +27,14 @@ public class Inventory_Ammo : Inventory_Item
         ItemCraftable = true;
         AmountCrafted = 10;
         CraftingTabType = "Weaponry";
-        Inventory_Coal inventory_Coal = new Inventory_Coal();
-        inventory_Coal.ItemAmount = 10;
-        Inventory_SteelIngot inventory_SteelIngot = new Inventory_SteelIngot();
-        inventory_SteelIngot.ItemAmount = 5;
-        Inventory_Potassium inventory_Potassium = new Inventory_Potassium();
-        inventory_Potassium.ItemAmount = 10;
-        ItemsNeededToCraft.Add(inventory_Coal);
-        ItemsNeededToCraft.Add(inventory_SteelIngot);
-        ItemsNeededToCraft.Add(inventory_Potassium);
+        Inventory_Coal neededCoal = new Inventory_Coal();
+        neededCoal.ItemAmount = 10;
+        Inventory_SteelIngot neededSteel = new Inventory_SteelIngot();
+        neededSteel.ItemAmount = 5;
+        Inventory_Potassium neededPotassium = new Inventory_Potassium();
+        neededPotassium.ItemAmount = 10;
+        ItemsNeededToCraft.Add(neededCoal);
+        ItemsNeededToCraft.Add(neededSteel);
+        ItemsNeededToCraft.Add(neededPotassium);
     }
 }
