@@ -23,11 +23,11 @@ public class Inventory_ApplePie : Inventory_Item
         ItemWearable = false;
         ItemCraftable = true;
         CraftingTabType = "Consumables";
-        Inventory_Wheat inventory_Wheat = new Inventory_Wheat();
-        inventory_Wheat.ItemAmount = 1;
-        Inventory_Apple inventory_Apple = new Inventory_Apple();
-        inventory_Apple.ItemAmount = 2;
-        ItemsNeededToCraft.Add(inventory_Wheat);
-        ItemsNeededToCraft.Add(inventory_Apple);
+        Inventory_Wheat neededWheat = new Inventory_Wheat();
+        neededWheat.ItemAmount = 1;
+        Inventory_Apple neededApple = new Inventory_Apple();
+        neededApple.ItemAmount = 2;
+        ItemsNeededToCraft.Add(neededWheat);
+        ItemsNeededToCraft.Add(neededApple);
     }
 }
