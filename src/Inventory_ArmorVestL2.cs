@@ -22,17 +22,17 @@ public class Inventory_ArmorVestL2 : Inventory_Item
         InventoryClothingItemSlot = InventoryClothingSlot.Vest;
         ItemCraftable = true;
         CraftingTabType = "Clothing";
-        Inventory_SteelIngot inventory_SteelIngot = new Inventory_SteelIngot();
-        inventory_SteelIngot.ItemAmount = 10;
-        Inventory_LeadBar inventory_LeadBar = new Inventory_LeadBar();
-        inventory_LeadBar.ItemAmount = 10;
-        Inventory_Cloth inventory_Cloth = new Inventory_Cloth();
-        inventory_Cloth.ItemAmount = 5;
-        Inventory_String inventory_String = new Inventory_String();
-        inventory_String.ItemAmount = 3;
-        ItemsNeededToCraft.Add(inventory_SteelIngot);
-        ItemsNeededToCraft.Add(inventory_LeadBar);
-        ItemsNeededToCraft.Add(inventory_Cloth);
-        ItemsNeededToCraft.Add(inventory_String);
+        Inventory_SteelIngot neededSteel = new Inventory_SteelIngot();
+        neededSteel.ItemAmount = 10;
+        Inventory_LeadBar neededLead = new Inventory_LeadBar();
+        neededLead.ItemAmount = 10;
+        Inventory_Cloth neededCloth = new Inventory_Cloth();
+        neededCloth.ItemAmount = 5;
+        Inventory_String neededString = new Inventory_String();
+        neededString.ItemAmount = 3;
+        ItemsNeededToCraft.Add(neededSteel);
+        ItemsNeededToCraft.Add(neededLead);
+        ItemsNeededToCraft.Add(neededCloth);
+        ItemsNeededToCraft.Add(neededString);
     }
 }
