@@ -51,7 +51,7 @@ public class DeathWindowPrefab : MonoBehaviour {
 				int damageDealt = (int)PhotonNetwork.player.customProperties["DamageDealt"];
 				
 				float gameSurvivalTime = Time.time - gameTimeStart;
-				int Int = (int)gameSurvivalTime;
+				int survivedSeconds = (int)gameSurvivalTime;
 				
 				if(PhotonNetwork.room.customProperties != null){
 					// The placing is the room's remaining count plus one: with 2 still alive it
@@ -81,7 +81,7 @@ public class DeathWindowPrefab : MonoBehaviour {
 					player.SetCustomProperties(setPropFalse);
 					
 					GameObject.Find("KilledPlayersText").GetComponent<GUIText>().text = "You killed " + playerKills.ToString() + " players, dealing " + damageDealt.ToString() + " damage.";
-					GameObject.Find("SurvivedTimeText").GetComponent<GUIText>().text = "You survived " + TimeFunctions.GetMinsAndSecsFromSecs(Int)  + ".";
+					GameObject.Find("SurvivedTimeText").GetComponent<GUIText>().text = "You survived " + TimeFunctions.GetMinsAndSecsFromSecs(survivedSeconds)  + ".";
 					GameObject.Find("PositionKilledText").GetComponent<GUIText>().text = "You came " + strPositionAsWord + "!";
 					GameObject.Find("KilledByText").GetComponent<GUIText>().text = "You was killed by " + PlayerPrefs.GetString("KilledByName");
 				}
