@@ -68,11 +68,8 @@ public class GameCraftingWidget : MonoBehaviour {
 		ShowWidget(false);
 	}
 	
-	/// <summary>
-	/// Despite the parameter name, true shows the widget and false hides it.
-	/// </summary>
-	private void ShowWidget(bool isHide) {
-		WidgetHolder.SetActive(isHide);
+	private void ShowWidget(bool isShown) {
+		WidgetHolder.SetActive(isShown);
 	}
 	
 	void Update () {
