@@ -63,8 +63,8 @@ public class DeployableObject_Object : MonoBehaviour
             // Without a root renderer, every enabled child renderer is tinted.
             for (int i = 0; i < _transform.childCount; i++)
             {
-                Renderer component = base.transform.GetChild(i).GetComponent<Renderer>();
-                if (component != null && component.enabled)
+                Renderer childRenderer = base.transform.GetChild(i).GetComponent<Renderer>();
+                if (childRenderer != null && childRenderer.enabled)
                 {
                     base.transform.GetChild(i).GetComponent<Renderer>().material.color = Color.red;
                 }
@@ -88,8 +88,8 @@ public class DeployableObject_Object : MonoBehaviour
             {
                 for (int i = 0; i < _transform.childCount; i++)
                 {
-                    Renderer component = base.transform.GetChild(i).GetComponent<Renderer>();
-                    if (component != null && component.enabled)
+                    Renderer childRenderer = base.transform.GetChild(i).GetComponent<Renderer>();
+                    if (childRenderer != null && childRenderer.enabled)
                     {
                         base.transform.GetChild(i).GetComponent<Renderer>().material.color = Color.green;
                     }
@@ -145,8 +145,8 @@ public class DeployableObject_Object : MonoBehaviour
             {
                 for (int i = 0; i < _transform.childCount; i++)
                 {
-                    Renderer component = base.transform.GetChild(i).GetComponent<Renderer>();
-                    if (component != null && component.enabled)
+                    Renderer childRenderer = base.transform.GetChild(i).GetComponent<Renderer>();
+                    if (childRenderer != null && childRenderer.enabled)
                     {
                         base.transform.GetChild(i).GetComponent<Renderer>().material.color = Color.green;
                     }
@@ -164,8 +164,8 @@ public class DeployableObject_Object : MonoBehaviour
             {
                 for (int j = 0; j < _transform.childCount; j++)
                 {
-                    Renderer component2 = base.transform.GetChild(j).GetComponent<Renderer>();
-                    if (component2 != null && component2.enabled)
+                    Renderer childRenderer = base.transform.GetChild(j).GetComponent<Renderer>();
+                    if (childRenderer != null && childRenderer.enabled)
                     {
                         base.transform.GetChild(j).GetComponent<Renderer>().material.color = Color.red;
                     }
