@@ -122,18 +122,17 @@ public class DeployableObject_Object : MonoBehaviour
         eulerAngles.y = Mathf.Round(eulerAngles.y / 90f) * 90f;
         eulerAngles.z = Mathf.Round(eulerAngles.z / 90f) * 90f;
         _transform.eulerAngles = eulerAngles;
-        Vector3 vector;
         // This height is overwritten on the next line, so the preview ends up at the point
         // DistanceFromPlayer in front of the player.
         _transform.position = new Vector3(_transform.position.x, SampleAnyHeight(_transform.position), _transform.position.z);
-        vector = (_transform.position = playerTransform.position + playerTransform.forward * DistanceFromPlayer);
+        Vector3 unsnappedPosition = (_transform.position = playerTransform.position + playerTransform.forward * DistanceFromPlayer);
         // Rounding to the nearest quarter unit: 3.13 becomes 3.25 and 3.12 becomes 3.0.
-        float x = Mathf.Round(vector.x * 4f) / 4f;
-        float y = Mathf.Round(vector.y * 4f) / 4f;
-        float z = Mathf.Round(vector.z * 4f) / 4f;
+        float x = Mathf.Round(unsnappedPosition.x * 4f) / 4f;
+        float y = Mathf.Round(unsnappedPosition.y * 4f) / 4f;
+        float z = Mathf.Round(unsnappedPosition.z * 4f) / 4f;
         // A water item is placeable only when the unsnapped height is below 255.89, and it is then
         // pinned at 255.79.
-        if (MustBeInWater && vector.y < 255.89f)
+        if (MustBeInWater && unsnappedPosition.y < 255.89f)
         {
             y = 255.79f;
             isPlacable = true;
