@@ -101,39 +101,39 @@ public class InventoryItemFunctions : MonoBehaviour
 	public static bool RemovePlayerInventoryItem(Inventory_Item _itemToRemove, int amountToRemove = -1)
 	{
 		List<Inventory_Item> invItems = InventoryItemFunctions.GetInventoryItems();
-		int num;
+		int amountLeft;
 		if(amountToRemove == -1)
 		{
-			num = _itemToRemove.ItemAmount;			
+			amountLeft = _itemToRemove.ItemAmount;			
 		}
-		else{num = amountToRemove;}
+		else{amountLeft = amountToRemove;}
 		
 		// Matching is by ItemName, so the amount is taken across several stacks in slot order. For
 		// example, removing 7 from stacks of 5 and 4 empties the first stack and leaves 2 in the
 		// second.
-		for(int i=0; i < invItems.Count && num > 0; i++)
+		for(int i=0; i < invItems.Count && amountLeft > 0; i++)
 		{	
 			if(invItems[i].ItemName == _itemToRemove.ItemName){
-				if(num >= invItems[i].ItemAmount)
+				if(amountLeft >= invItems[i].ItemAmount)
 				{
 					// The remainder is worked out before the slot is cleared, because clearing
 					// replaces the item whose amount is read.
-					num-=invItems[i].ItemAmount; //remove it after the fact
+					amountLeft-=invItems[i].ItemAmount; //remove it after the fact
 					invItems[i] = new Inventory_Empty();
 					MultiplayerMemory.instance.PlayerInventory = InventoryItemFunctions.ParseInventoryItemsToString(invItems);
 				}
 				else
 				{
-					invItems[i].ItemAmount = invItems[i].ItemAmount - num;
+					invItems[i].ItemAmount = invItems[i].ItemAmount - amountLeft;
 					MultiplayerMemory.instance.PlayerInventory = InventoryItemFunctions.ParseInventoryItemsToString(invItems);
-					num = 0;//must reset to zero so loop ends
+					amountLeft = 0;//must reset to zero so loop ends
 				}
 			}
 		}
 		
 		// A partial removal is still saved, since each step writes the string as it goes. False
 		// only reports a shortfall and does not undo the removal.
-		if(num > 0)//didn't remove all we needed to
+		if(amountLeft > 0)//didn't remove all we needed to
 		{
 			return false;
 		}
