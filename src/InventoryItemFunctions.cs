@@ -380,7 +380,7 @@ public class InventoryItemFunctions : MonoBehaviour
 			GameObject.Find("_Controllers").GetComponent<GunAmmoManager>().RemoveGun(removedItem.ItemName);
 		}
 		
-		inventoryItems[cellNumToDrop] = (Inventory_Item)new Inventory_Empty();
+		inventoryItems[cellNumToDrop] = new Inventory_Empty();
 		//set inventory items
 		MultiplayerMemory.instance.PlayerInventory = InventoryItemFunctions.ParseInventoryItemsToString(inventoryItems);
 		ClientMemory.Set("SelectedItemCellNumToDrop", -1);//back to default..index out of bounds will be caught
@@ -676,7 +676,7 @@ public class InventoryItemFunctions : MonoBehaviour
 	    if(InventoryItemFunctions.AddItemToInventory(removedItem, true) != null)//Make sure we have space
 	    {
 	        List<Inventory_Item> myEquips = InventoryItemFunctions.GetEquipItems();
-	        myEquips[_slotNumToRemove] = (Inventory_Item)new Inventory_Empty();
+	        myEquips[_slotNumToRemove] = new Inventory_Empty();
 	        InventoryItemFunctions.SetEquipItems(myEquips);
 	        
 	        UIFunctions.RefreshEquipInventory();
