@@ -184,7 +184,7 @@ public class CraftingRecipes : MonoBehaviour {
 	/// if every slot is empty or the list is empty the result is -1.
 	/// </summary>
 	public static int GetQuantityCanCraft(Inventory_Item _item) {
-		int highestItemIndex = -1;
+		int lowestQuantity = -1;
 		for (int i = 0; i < _item.ItemsNeededToCraft.Count; i++) {
 			Inventory_Item checkItem = _item.ItemsNeededToCraft[i];
 			string currentItemName = checkItem.ItemName;
@@ -202,12 +202,12 @@ public class CraftingRecipes : MonoBehaviour {
 				}
 				// -1 marks that no real ingredient has been seen yet, so the first one always sets
 				// the minimum.
-				if (highestItemIndex == -1 || haveEnough < highestItemIndex) {
-					highestItemIndex = haveEnough;
+				if (lowestQuantity == -1 || haveEnough < lowestQuantity) {
+					lowestQuantity = haveEnough;
 				}
 			}
 		}
-		return highestItemIndex;
+		return lowestQuantity;
 	}
 	
 	/// <summary>
