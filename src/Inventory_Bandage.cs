@@ -27,11 +27,11 @@ public class Inventory_Bandage : Inventory_Item
         TimeToUse = 4f;
         ItemCraftable = true;
         CraftingTabType = "Misc";
-        Inventory_Cloth inventory_Cloth = new Inventory_Cloth();
-        inventory_Cloth.ItemAmount = 1;
-        ItemsNeededToCraft.Add(inventory_Cloth);
-        Inventory_String inventory_String = new Inventory_String();
-        inventory_String.ItemAmount = 2;
-        ItemsNeededToCraft.Add(inventory_String);
+        Inventory_Cloth neededCloth = new Inventory_Cloth();
+        neededCloth.ItemAmount = 1;
+        ItemsNeededToCraft.Add(neededCloth);
+        Inventory_String neededString = new Inventory_String();
+        neededString.ItemAmount = 2;
+        ItemsNeededToCraft.Add(neededString);
     }
 }
