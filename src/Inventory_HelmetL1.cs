@@ -22,17 +22,17 @@ public class Inventory_HelmetL1 : Inventory_Item
         InventoryClothingItemSlot = InventoryClothingSlot.Head;
         ItemCraftable = true;
         CraftingTabType = "Clothing";
-        Inventory_SteelIngot inventory_SteelIngot = new Inventory_SteelIngot();
-        inventory_SteelIngot.ItemAmount = 5;
-        Inventory_IronIngot inventory_IronIngot = new Inventory_IronIngot();
-        inventory_IronIngot.ItemAmount = 5;
-        Inventory_Cloth inventory_Cloth = new Inventory_Cloth();
-        inventory_Cloth.ItemAmount = 2;
-        Inventory_String inventory_String = new Inventory_String();
-        inventory_String.ItemAmount = 3;
-        ItemsNeededToCraft.Add(inventory_SteelIngot);
-        ItemsNeededToCraft.Add(inventory_IronIngot);
-        ItemsNeededToCraft.Add(inventory_Cloth);
-        ItemsNeededToCraft.Add(inventory_String);
+        Inventory_SteelIngot neededSteel = new Inventory_SteelIngot();
+        neededSteel.ItemAmount = 5;
+        Inventory_IronIngot neededIron = new Inventory_IronIngot();
+        neededIron.ItemAmount = 5;
+        Inventory_Cloth neededCloth = new Inventory_Cloth();
+        neededCloth.ItemAmount = 2;
+        Inventory_String neededString = new Inventory_String();
+        neededString.ItemAmount = 3;
+        ItemsNeededToCraft.Add(neededSteel);
+        ItemsNeededToCraft.Add(neededIron);
+        ItemsNeededToCraft.Add(neededCloth);
+        ItemsNeededToCraft.Add(neededString);
     }
 }
