@@ -21,17 +21,17 @@ public class Inventory_HelmetL2 : Inventory_Item
         InventoryClothingItemSlot = InventoryClothingSlot.Head;
         ItemCraftable = true;
         CraftingTabType = "Clothing";
-        Inventory_SteelIngot inventory_SteelIngot = new Inventory_SteelIngot();
-        inventory_SteelIngot.ItemAmount = 5;
-        Inventory_LeadBar inventory_LeadBar = new Inventory_LeadBar();
-        inventory_LeadBar.ItemAmount = 5;
-        Inventory_Cloth inventory_Cloth = new Inventory_Cloth();
-        inventory_Cloth.ItemAmount = 2;
-        Inventory_String inventory_String = new Inventory_String();
-        inventory_String.ItemAmount = 3;
-        ItemsNeededToCraft.Add(inventory_SteelIngot);
-        ItemsNeededToCraft.Add(inventory_LeadBar);
-        ItemsNeededToCraft.Add(inventory_Cloth);
-        ItemsNeededToCraft.Add(inventory_String);
+        Inventory_SteelIngot neededSteel = new Inventory_SteelIngot();
+        neededSteel.ItemAmount = 5;
+        Inventory_LeadBar neededLead = new Inventory_LeadBar();
+        neededLead.ItemAmount = 5;
+        Inventory_Cloth neededCloth = new Inventory_Cloth();
+        neededCloth.ItemAmount = 2;
+        Inventory_String neededString = new Inventory_String();
+        neededString.ItemAmount = 3;
+        ItemsNeededToCraft.Add(neededSteel);
+        ItemsNeededToCraft.Add(neededLead);
+        ItemsNeededToCraft.Add(neededCloth);
+        ItemsNeededToCraft.Add(neededString);
     }
 }
