@@ -12,8 +12,8 @@ public class Scaler : MonoBehaviour {
 
 	void Start () {
 		//Texture Dimensions:
-		int tWidth = GetComponent<GUITexture>().texture.height / 2 ;
-		int tHeight = GetComponent<GUITexture>().texture.width / 2;
+		int tHeight = GetComponent<GUITexture>().texture.height / 2 ;
+		int tWidth = GetComponent<GUITexture>().texture.width / 2;
 		
 		//Screen Dimensions:
 		int sHeight = Screen.height ;
@@ -23,7 +23,7 @@ public class Scaler : MonoBehaviour {
 		float sRatio = (float)sWidth / sHeight;
 		
 		//Desired size for the texture
-		float tRatio  = (float)tHeight/tWidth;
+		float tRatio  = (float)tWidth/tHeight;
 	
 		
 		int newWidth;
