@@ -31,7 +31,7 @@ public class ItemInventoryPrefab : MonoBehaviour {
         // its contents are the string in its PhotonView instantiationData[0].
         GameObject currentObject = GameObject.Find(ClientMemory.GetString("CurrentSelectedObjectName"));
 
-        System.Object[] instantiationData = (System.Object[])currentObject.GetComponent<PhotonView>().instantiationData;
+        System.Object[] instantiationData = currentObject.GetComponent<PhotonView>().instantiationData;
 
         var loadedData = (string)instantiationData[0];
         
@@ -116,7 +116,7 @@ public class ItemInventoryPrefab : MonoBehaviour {
     public void MoveInventoryItem(int _toCellNum) {
         GameObject currentObject = GameObject.Find(ClientMemory.GetString("CurrentSelectedObjectName"));
 
-        System.Object[] instantiationData = (System.Object[])currentObject.GetComponent<PhotonView>().instantiationData;
+        System.Object[] instantiationData = currentObject.GetComponent<PhotonView>().instantiationData;
         
         var loadedData = (string)instantiationData[0];
         // Contents are parsed again from the container rather than taken from InventoryItems, so
@@ -139,7 +139,7 @@ public class ItemInventoryPrefab : MonoBehaviour {
     public void TakeItemFromItemToPlayerInventory(int _fromCellNum) {
         GameObject currentObject = GameObject.Find(ClientMemory.GetString("CurrentSelectedObjectName"));
 
-        System.Object[] instantiationData = (System.Object[])currentObject.GetComponent<PhotonView>().instantiationData;
+        System.Object[] instantiationData = currentObject.GetComponent<PhotonView>().instantiationData;
         
         var loadedData = (string)instantiationData[0];
         InventoryItems = InventoryItemFunctions.ParseInventoryItemsFromString(loadedData);
@@ -164,7 +164,7 @@ public class ItemInventoryPrefab : MonoBehaviour {
     public void TakeAllItems() {
         GameObject currentObject = GameObject.Find(ClientMemory.GetString("CurrentSelectedObjectName"));
 
-        System.Object[] instantiationData = (System.Object[])currentObject.GetComponent<PhotonView>().instantiationData;
+        System.Object[] instantiationData = currentObject.GetComponent<PhotonView>().instantiationData;
         var loadedData = (string)instantiationData[0];
         InventoryItems = InventoryItemFunctions.ParseInventoryItemsFromString(loadedData);
 
