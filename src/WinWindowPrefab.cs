@@ -29,13 +29,13 @@ public class WinWindowPrefab : MonoBehaviour {
 		
 		// Seconds since the match started, truncated to whole seconds: 125.9 becomes 125.
 		float gameSurvivalTime = Time.time - gameTimeStart;
-		int Int = (int)gameSurvivalTime;
+		int survivedSeconds = (int)gameSurvivalTime;
 		
 		int playersStartCount = (int)PhotonNetwork.room.CustomProperties["PlayersStartCount"];
 		
 		GameObject.Find("PositionKilledText").GetComponent<GUIText>().text = "You came 1st!";
 		GameObject.Find("KilledPlayersText").GetComponent<GUIText>().text = "You killed " + playerKills.ToString() + " players, dealing " + damageDealt.ToString() + " damage.";
-		GameObject.Find("SurvivedTimeText").GetComponent<GUIText>().text = "You survived " + TimeFunctions.GetMinsAndSecsFromSecs(Int)  + ".";
+		GameObject.Find("SurvivedTimeText").GetComponent<GUIText>().text = "You survived " + TimeFunctions.GetMinsAndSecsFromSecs(survivedSeconds)  + ".";
 		
 		
 		PlayerPrefs.SetInt("GameWasPlayed",1);
