@@ -863,7 +863,7 @@ public class WeaponController : MonoBehaviour {
 
         Inventory_Item currentItem = InventoryItemFunctions.GetSelectedConstantInventoryItem();
 
-        string reloadStr = string.Empty;
+        string aimStr = string.Empty;
 
         if (currentItem.InventoryItemGunTypeObject == Inventory_Item.InventoryItemGunType.Rifle
            || currentItem.InventoryItemGunTypeObject == Inventory_Item.InventoryItemGunType.UMP
@@ -872,7 +872,7 @@ public class WeaponController : MonoBehaviour {
            || currentItem.InventoryItemGunTypeObject == Inventory_Item.InventoryItemGunType.M169A
            || currentItem.InventoryItemGunTypeObject == Inventory_Item.InventoryItemGunType.HeavySniper)
         { //Rifle aiming animation
-            reloadStr = "AimingRifle";
+            aimStr = "AimingRifle";
 
 
 
@@ -882,7 +882,7 @@ public class WeaponController : MonoBehaviour {
             || currentItem.InventoryItemGunTypeObject == Inventory_Item.InventoryItemGunType.HeavyGlock)
         { //Pistol aiming animation
 
-            reloadStr = "AimingPistol";
+            aimStr = "AimingPistol";
         }
 
         if (isAimingGun)
@@ -891,7 +891,7 @@ public class WeaponController : MonoBehaviour {
             {
                 playerTrans = GameObject.FindWithTag("Player").transform;
             }
-            playerController.m_Animator.SetBool(reloadStr, true);
+            playerController.m_Animator.SetBool(aimStr, true);
             string scopeAttached = gunManager.FindGun(currentItem.ItemName).CurrentScopeAttached;
 
             ScopeChangeHolder.SetActive(false);
