@@ -44,10 +44,10 @@ public class SmithingMainPanelPrefab : MonoBehaviour {
 		startFromItemNumber = 0;
 		foreach(GameObject tabObj in TabsObjects)
 		{
-			tabObj.GetComponent<GUITexture>().texture = (Texture) InactiveTabTexture;
+			tabObj.GetComponent<GUITexture>().texture = InactiveTabTexture;
 		}
 
-		TabsObjects[_currentTab].GetComponent<GUITexture>().texture = (Texture) ActiveTabTexture;
+		TabsObjects[_currentTab].GetComponent<GUITexture>().texture = ActiveTabTexture;
 
 		CalculatePossibleRecipesFromInventory(_currentTab);
 
