@@ -220,7 +220,7 @@ public class WeaponController : MonoBehaviour {
             if (_item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Empty || _item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Smeltable
                 || _item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Clothing) { //Nullify
 				lastDeployableItemName = _item.ItemName;
-				_item = (Inventory_Item)new Inventory_Empty ();
+				_item = new Inventory_Empty ();
 			} else if (_item.ItemWearable) { //Clothing/weapon
 
 				if (_item.ItemDegradableSecsPerDamage > 0) { //Some items don't degrade...
@@ -314,7 +314,7 @@ public class WeaponController : MonoBehaviour {
 
             } else if (_item.InventoryItemTypeObject == Inventory_Item.InventoryItemType.Gun) { //Gun
 				lastDeployableItemName = _item.ItemName;
-				_item = (Inventory_Item)new Inventory_Empty ();
+				_item = new Inventory_Empty ();
 			}
 
             if(_item.InventoryItemTypeObject != Inventory_Item.InventoryItemType.Deployable)
