@@ -398,7 +398,7 @@ public class GameNetworking : MonoBehaviour {
             foreach(Transform trans in mTrans) {
                 if(trans.name=="WeaponHolder") {
                     Inventory_Item itemClass = InventoryItemList.getItemClass(itemName);
-                    trans.gameObject.GetComponent<WeaponHolder>().WeapWeapon(itemClass, false, playerViewID);
+                    trans.gameObject.GetComponent<WeaponHolder>().WearWeapon(itemClass, false, playerViewID);
                     break;
                 }
             }

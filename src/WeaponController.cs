@@ -337,7 +337,7 @@ public class WeaponController : MonoBehaviour {
 
                 if (GameObject.Find("WeaponHolder").GetComponent<WeaponHolder>() != null)
                 {
-                    GameObject.Find("WeaponHolder").GetComponent<WeaponHolder>().WeapWeapon(_item, true); //Actually show the held weapon/instantiate it
+                    GameObject.Find("WeaponHolder").GetComponent<WeaponHolder>().WearWeapon(_item, true); //Actually show the held weapon/instantiate it
                 }
                     
             }

@@ -56,7 +56,7 @@ public class WeaponHolder : MonoBehaviour
             CurrentWeaponObject.SetActive(true);
         }
 
-        // Sent directly here because WeapWeapon skips names equal to lastWeaponNameWorn, which now
+        // Sent directly here because WearWeapon skips names equal to lastWeaponNameWorn, which now
         // holds this name.
         TellAllPlayersNewWeaponWorn(CurrentWeapon.ItemName); // tell all other players our weapon
     
@@ -108,7 +108,7 @@ public class WeaponHolder : MonoBehaviour
     /// isRequestByMe false means the call replays another player's choice, so it is never broadcast
     /// back; senderViewID is that player's PhotonView ID, or -1 when not given.
     /// </summary>
-    public void WeapWeapon(Inventory_Item _item, bool isRequestByMe = true, int senderViewID = -1)
+    public void WearWeapon(Inventory_Item _item, bool isRequestByMe = true, int senderViewID = -1)
     {
 
         /// **turn off old weapon**
